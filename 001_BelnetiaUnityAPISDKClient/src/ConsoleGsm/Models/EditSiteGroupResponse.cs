@@ -1,0 +1,6 @@
+namespace Belnetia.UnityAPI.SDK.Client.ConsoleGsm.Models
+{
+    public class EditSiteGroupResponse : UnityAPIResponse
+    {
+    }
+}

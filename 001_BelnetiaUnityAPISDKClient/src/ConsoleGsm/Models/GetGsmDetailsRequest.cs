@@ -1,0 +1,13 @@
+namespace Belnetia.UnityAPI.SDK.Client.ConsoleGsm.Models
+{
+    using System.ComponentModel.DataAnnotations;
+
+    /// <summary>
+    /// Only the console key is needed.
+    /// </summary>
+    public class GetGsmDetailsRequest : UnityAPIRequest
+    {
+        [Required]
+        public string GsmKey { get; set; }
+    }
+}

@@ -1,0 +1,50 @@
+using Newtonsoft.Json;
+
+// ReSharper disable InconsistentNaming
+
+namespace Belnetia.UnityAPI.SDK.Client.ConsoleGsm.Models
+{
+    /// <summary>
+    /// A group in a site listing. Its fields mirror GetSiteGroupResponseGroup.
+    /// </summary>
+    public class GetSiteGroupsResponseGroup
+    {
+        /// <summary>
+        /// This is a count of endpoints, held as a long, not a collection.
+        /// </summary>
+        public long Endpoints {
+            get;
+            private set;
+        }
+
+        public string GroupCode {
+            get;
+            private set;
+        }
+
+        public string GroupId {
+            get;
+            private set;
+        }
+
+        public string GroupName {
+            get;
+            private set;
+        }
+
+        public string GroupDescription {
+            get;
+            private set;
+        }
+
+        public string GroupPolicyId {
+            get;
+            private set;
+        }
+
+        public string GroupPolicyName {
+            get;
+            private set;
+        }
+    }
+}

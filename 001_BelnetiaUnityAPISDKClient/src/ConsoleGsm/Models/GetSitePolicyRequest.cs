@@ -1,0 +1,35 @@
+using System.ComponentModel.DataAnnotations;
+
+using Newtonsoft.Json;
+
+// ReSharper disable InconsistentNaming
+
+namespace Belnetia.UnityAPI.SDK.Client.ConsoleGsm.Models
+{
+    /// <summary>
+    /// Request for one policy in a site.
+    /// </summary>
+    public class GetSitePolicyRequest : UnityAPIRequest
+    {
+        /// <summary>
+        /// [Required] takes effect only when DataAnnotations validation is run on the request.
+        /// </summary>
+        [Required]
+        public string GsmKey {
+            get;
+            set;
+        }
+
+        [Required]
+        public string SiteId {
+            get;
+            set;
+        }
+
+        [Required]
+        public string PolicyId {
+            get;
+            set;
+        }
+    }
+}

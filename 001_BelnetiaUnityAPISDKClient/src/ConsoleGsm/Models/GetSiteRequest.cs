@@ -1,0 +1,29 @@
+using System.ComponentModel.DataAnnotations;
+
+using Newtonsoft.Json;
+
+// ReSharper disable InconsistentNaming
+
+namespace Belnetia.UnityAPI.SDK.Client.ConsoleGsm.Models
+{
+    /// <summary>
+    /// Request for one site.
+    /// </summary>
+    public class GetSiteRequest : UnityAPIRequest
+    {
+        /// <summary>
+        /// [Required] takes effect only when DataAnnotations validation is run on the request.
+        /// </summary>
+        [Required]
+        public string GsmKey {
+            get;
+            set;
+        }
+
+        [Required]
+        public string SiteId {
+            get;
+            set;
+        }
+    }
+}

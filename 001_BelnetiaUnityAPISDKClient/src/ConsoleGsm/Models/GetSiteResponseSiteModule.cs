@@ -1,0 +1,32 @@
+using System;
+
+using Newtonsoft.Json;
+
+// ReSharper disable InconsistentNaming
+
+namespace Belnetia.UnityAPI.SDK.Client.ConsoleGsm.Models
+{
+    /// <summary>
+    /// A licensed module on a site.
+    /// </summary>
+    public class GetSiteResponseSiteModule
+    {
+        public string Type {
+            get;
+            private set;
+        }
+
+        public string LicenseType {
+            get;
+            private set;
+        }
+
+        /// <summary>
+        /// Null when the module has no end date.
+        /// </summary>
+        public DateTime? EndDate {
+            get;
+            private set;
+        }
+    }
+}

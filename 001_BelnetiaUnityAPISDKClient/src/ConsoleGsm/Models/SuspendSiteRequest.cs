@@ -1,0 +1,15 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Belnetia.UnityAPI.SDK.Client.ConsoleGsm.Models
+{
+    /// <summary>
+    /// Request to suspend a site under a GSM key.
+    /// </summary>
+    public class SuspendSiteRequest : UnityAPIRequest
+    {
+        [Required]
+        public string GsmKey { get; set; }
+        [Required]
+        public string SiteId { get; set; }
+    }
+}

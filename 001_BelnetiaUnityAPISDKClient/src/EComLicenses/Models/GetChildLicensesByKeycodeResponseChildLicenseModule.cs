@@ -1,0 +1,17 @@
+using System;
+
+namespace Belnetia.UnityAPI.SDK.Client.EComLicenses.Models
+{
+    /// <summary>
+    /// A module on a child licence with its seat count and licence type. Either date may be null.
+    /// </summary>
+    public class GetChildLicensesByKeycodeResponseChildLicenseModule
+    {
+        public int Seats { get; private set; }
+        public string Name { get; private set; }
+        public string Code { get; private set; }
+        public string LicenseType { get; private set; }
+        public DateTime? StartDate { get; private set; }
+        public DateTime? ExpirationDate { get; private set; }
+    }
+}
