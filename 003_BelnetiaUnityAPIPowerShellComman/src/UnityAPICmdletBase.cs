@@ -14,6 +14,16 @@ namespace Belnetia.UnityAPI.PowerShell.Commands
         /// overlap.
         /// </summary>
         protected abstract string SerialatorFilename { get; }
+
+        /// <summary>
+        /// Extension of the cached files, as Serialator.BuildFileName takes it.
+        /// </summary>
+        protected const string DataFileTypeSuffix = "json";
+
+        /// <summary>
+        /// Same as DataFileTypeSuffix; some commands read it under this name.
+        /// </summary>
+        protected const string FileExtension = "json";
         
         /// <summary>
         /// Does all of the cmdlet's work. It is called once from BeginProcessing, so it runs before
@@ -84,7 +94,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands
             }
         }
 
-        protected bool GetDataAndWriteToPipelineTryFromSerialator<T>(bool enableMultiParts)
+        protected bool GetDataAndWriteToPipelineTryFromSerialator<T>(bool enableMultiParts = false)
         {
             // The cache is always off, so this always returns false and every command calls the
             // API.

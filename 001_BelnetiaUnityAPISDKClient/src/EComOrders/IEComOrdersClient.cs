@@ -1,9 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Belnetia.UnityAPI.SDK.Authentication;
 using Belnetia.UnityAPI.SDK.Client.EComOrders.Models;
-using Belnetia.UnityAPI.SDK.Configuration;
 
 namespace Belnetia.UnityAPI.SDK.Client.EComOrders
 {

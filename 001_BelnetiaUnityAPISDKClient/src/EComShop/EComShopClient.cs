@@ -47,13 +47,13 @@ namespace Belnetia.UnityAPI.SDK.Client.EComShop
             // they are put into the path.
             request.ValidateModel();
 
-            var uri = new UnityAPIRequestUri(uri: "api/ecom/shop/carts");
+            var uri = new UnityAPIRequestUri(relativePath: "api/ecom/shop/carts");
 
             return await SDKClient
                 .ExecutePostRequestAsync<CreateCartRequest, CreateCartResponse>(
-                    uri: uri,
+                    relativeUri: uri,
                     request: request,
-                    requiresAuthentication: true,
+                    needToken: true,
                     cancellationToken: cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
         }
@@ -74,12 +74,12 @@ namespace Belnetia.UnityAPI.SDK.Client.EComShop
             request.ValidateModel();
 
             // VendorOrderCode is placed into the path as is, without escaping.
-            var uri = new UnityAPIRequestUri(uri: $"api/ecom/shop/carts/{request.VendorOrderCode}");
+            var uri = new UnityAPIRequestUri(relativePath: $"api/ecom/shop/carts/{request.VendorOrderCode}");
 
             return await SDKClient
                 .ExecuteGetRequestAsync<GetCartResponse>(
-                    uri: uri,
-                    requiresAuthentication: true,
+                    relativeUri: uri,
+                    needToken: true,
                     cancellationToken: cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
         }
@@ -105,13 +105,13 @@ namespace Belnetia.UnityAPI.SDK.Client.EComShop
 
             // POST and GET share this path; the HTTP method decides whether customers are set or
             // read.
-            var uri = new UnityAPIRequestUri(uri: $"api/ecom/shop/carts/{request.VendorOrderCode}/customers");
+            var uri = new UnityAPIRequestUri(relativePath: $"api/ecom/shop/carts/{request.VendorOrderCode}/customers");
 
             return await SDKClient
                 .ExecutePostRequestAsync<SetCartCustomersRequest, SetCartCustomersResponse>(
-                    uri: uri,
+                    relativeUri: uri,
                     request: request,
-                    requiresAuthentication: true,
+                    needToken: true,
                     cancellationToken: cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
         }
@@ -132,12 +132,12 @@ namespace Belnetia.UnityAPI.SDK.Client.EComShop
             }
             request.ValidateModel();
 
-            var uri = new UnityAPIRequestUri(uri: $"api/ecom/shop/carts/{request.VendorOrderCode}/customers");
+            var uri = new UnityAPIRequestUri(relativePath: $"api/ecom/shop/carts/{request.VendorOrderCode}/customers");
 
             return await SDKClient
                 .ExecuteGetRequestAsync<GetCartCustomersResponse>(
-                    uri: uri,
-                    requiresAuthentication: true,
+                    relativeUri: uri,
+                    needToken: true,
                     cancellationToken: cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
         }
@@ -160,13 +160,13 @@ namespace Belnetia.UnityAPI.SDK.Client.EComShop
             }
             request.ValidateModel();
 
-            var uri = new UnityAPIRequestUri(uri: "api/ecom/shop/orders");
+            var uri = new UnityAPIRequestUri(relativePath: "api/ecom/shop/orders");
 
             return await SDKClient
                 .ExecutePostRequestAsync<CreateOrderRequest, CreateOrderResponse>(
-                    uri: uri,
+                    relativeUri: uri,
                     request: request,
-                    requiresAuthentication: true,
+                    needToken: true,
                     cancellationToken: cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
         }
@@ -191,12 +191,12 @@ namespace Belnetia.UnityAPI.SDK.Client.EComShop
 
             // Keycode is inserted into the path as is, so a keycode containing reserved URL
             // characters changes the route.
-            var uri = new UnityAPIRequestUri(uri: $"api/ecom/shop/products/{request.Keycode}/orderstatus");
+            var uri = new UnityAPIRequestUri(relativePath: $"api/ecom/shop/products/{request.Keycode}/orderstatus");
 
             return await SDKClient
                 .ExecuteGetRequestAsync<GetProductOrderStatusResponse>(
-                    uri: uri,
-                    requiresAuthentication: true,
+                    relativeUri: uri,
+                    needToken: true,
                     cancellationToken: cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
         }
@@ -218,12 +218,12 @@ namespace Belnetia.UnityAPI.SDK.Client.EComShop
 
             // Cancellation is a DELETE on the keycode and category pair; both values come from
             // required fields.
-            var uri = new UnityAPIRequestUri(uri: $"api/ecom/shop/products/{request.Keycode}/licensecategory/{request.LicenseCategoryName}");
+            var uri = new UnityAPIRequestUri(relativePath: $"api/ecom/shop/products/{request.Keycode}/licensecategory/{request.LicenseCategoryName}");
 
             return await SDKClient
                 .ExecuteDeleteRequestAsync<CancelProductResponse>(
-                    uri: uri,
-                    requiresAuthentication: true,
+                    relativeUri: uri,
+                    needToken: true,
                     cancellationToken: cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
         }
@@ -243,12 +243,12 @@ namespace Belnetia.UnityAPI.SDK.Client.EComShop
             }
             request.ValidateModel();
 
-            var uri = new UnityAPIRequestUri(uri: $"api/ecom/shop/products/{request.Keycode}");
+            var uri = new UnityAPIRequestUri(relativePath: $"api/ecom/shop/products/{request.Keycode}");
 
             return await SDKClient
                 .ExecuteGetRequestAsync<GetProductResponse>(
-                    uri: uri,
-                    requiresAuthentication: true,
+                    relativeUri: uri,
+                    needToken: true,
                     cancellationToken: cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
         }
@@ -268,12 +268,12 @@ namespace Belnetia.UnityAPI.SDK.Client.EComShop
             }
             request.ValidateModel();
 
-            var uri = new UnityAPIRequestUri(uri: $"api/ecom/shop/products/{request.Keycode}/childlicenses");
+            var uri = new UnityAPIRequestUri(relativePath: $"api/ecom/shop/products/{request.Keycode}/childlicenses");
 
             return await SDKClient
                 .ExecuteGetRequestAsync<GetProductChildLicensesResponse>(
-                    uri: uri,
-                    requiresAuthentication: true,
+                    relativeUri: uri,
+                    needToken: true,
                     cancellationToken: cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
         }
@@ -293,13 +293,13 @@ namespace Belnetia.UnityAPI.SDK.Client.EComShop
             }
             request.ValidateModel();
 
-            var uri = new UnityAPIRequestUri(uri: "api/ecom/shop/trials");
+            var uri = new UnityAPIRequestUri(relativePath: "api/ecom/shop/trials");
 
             return await SDKClient
                 .ExecutePostRequestAsync<CreateTrialProductRequest, CreateTrialProductResponse>(
-                    uri: uri,
+                    relativeUri: uri,
                     request: request,
-                    requiresAuthentication: true,
+                    needToken: true,
                     cancellationToken: cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
         }
@@ -320,13 +320,13 @@ namespace Belnetia.UnityAPI.SDK.Client.EComShop
             request.ValidateModel();
 
             // The keycode goes in the path and the modules go in the JSON body.
-            var uri = new UnityAPIRequestUri(uri: $"api/ecom/shop/trials/{request.Keycode}/modules");
+            var uri = new UnityAPIRequestUri(relativePath: $"api/ecom/shop/trials/{request.Keycode}/modules");
 
             return await SDKClient
                 .ExecutePostRequestAsync<AddTrialModuleRequest, AddTrialModuleResponse>(
-                    uri: uri,
+                    relativeUri: uri,
                     request: request,
-                    requiresAuthentication: true,
+                    needToken: true,
                     cancellationToken: cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
         }

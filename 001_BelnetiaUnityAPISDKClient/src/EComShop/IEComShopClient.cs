@@ -1,8 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
-using Belnetia.UnityAPI.SDK.Authentication;
 using Belnetia.UnityAPI.SDK.Client.EComShop.Models;
-using Belnetia.UnityAPI.SDK.Configuration;
 
 namespace Belnetia.UnityAPI.SDK.Client.EComShop
 {

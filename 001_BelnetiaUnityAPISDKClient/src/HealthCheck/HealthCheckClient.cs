@@ -33,12 +33,12 @@ namespace Belnetia.UnityAPI.SDK.Client.HealthCheck
         {
             // Both health endpoints still need authentication, so an invalid token fails here as
             // it would on any other call.
-            var uri = new UnityAPIRequestUri(uri: "api/health/ping");
+            var uri = new UnityAPIRequestUri(relativePath: "api/health/ping");
 
             return await SDKClient
                 .ExecuteGetRequestAsync<PingResponse>(
-                    uri: uri,
-                    requiresAuthentication: true,
+                    relativeUri: uri,
+                    needToken: true,
                     cancellationToken: cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
         }
@@ -54,12 +54,12 @@ namespace Belnetia.UnityAPI.SDK.Client.HealthCheck
         {
             // The response lists the loaded extensions; one that is expected but missing may point
             // to an error state on the service.
-            var uri = new UnityAPIRequestUri(uri: "api/health/version");
+            var uri = new UnityAPIRequestUri(relativePath: "api/health/version");
 
             return await SDKClient
                 .ExecuteGetRequestAsync<GetVersionResponse>(
-                    uri: uri,
-                    requiresAuthentication: true,
+                    relativeUri: uri,
+                    needToken: true,
                     cancellationToken: cancellationToken)
                 .ConfigureAwait(continueOnCapturedContext: false);
         }

@@ -340,7 +340,7 @@ namespace Belnetia.UnityAPI.SDK.Client.HttpClient
                 throw new UnityAPIErrorException(
                     message: responseString,
                     statusCode: statusCode,
-                    responseBody: responseString);
+                    responseString: responseString);
             }
             else
             {
@@ -352,7 +352,7 @@ namespace Belnetia.UnityAPI.SDK.Client.HttpClient
                 throw new UnityAPIErrorException(
                     message: responseString,
                     statusCode: statusCode,
-                    responseBody: responseString);
+                    responseString: responseString);
             }
         }
 

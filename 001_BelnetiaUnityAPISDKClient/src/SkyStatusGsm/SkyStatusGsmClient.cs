@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Threading;
 using System.Threading.Tasks;
 using Belnetia.UnityAPI.SDK.Client.SkyStatusGsm.Models;
-using Belnetia.UnityAPI.SDK.Utilities;
 
 namespace Belnetia.UnityAPI.SDK.Client.SkyStatusGsm
 {

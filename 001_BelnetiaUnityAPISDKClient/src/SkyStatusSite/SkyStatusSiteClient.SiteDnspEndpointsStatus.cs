@@ -53,8 +53,8 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusSite
                 unityRequestUri.AddParameterUrlEncoded("continuation", request.Continuation);
             }
 
-            // Sent with the master key header, like the site endpoints call.
-            var response = await SDKClient.ExecuteGetRequestAsync<GetSiteDnspEndpointsStatusResponse>(unityRequestUri, addMasterKeyHeader: true, cancellationToken: cancellationToken).ConfigureAwait(false);
+            // Sent with the bearer token, like the site endpoints call.
+            var response = await SDKClient.ExecuteGetRequestAsync<GetSiteDnspEndpointsStatusResponse>(unityRequestUri, needToken: true, cancellationToken: cancellationToken).ConfigureAwait(false);
             return response;
         }
     }

@@ -68,9 +68,9 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusSite
                 unityRequestUri.AddParameterUrlEncoded("continuation", request.Continuation);
             }
 
-            // Every call in this client sends the master key header; ConfigureAwait(false) avoids
+            // Every call in this client sends the bearer token; ConfigureAwait(false) avoids
             // resuming on the caller's context.
-            var response = await SDKClient.ExecuteGetRequestAsync<GetSiteEndpointsStatusResponse>(unityRequestUri, addMasterKeyHeader: true, cancellationToken: cancellationToken).ConfigureAwait(false);
+            var response = await SDKClient.ExecuteGetRequestAsync<GetSiteEndpointsStatusResponse>(unityRequestUri, needToken: true, cancellationToken: cancellationToken).ConfigureAwait(false);
             return response;
         }
     }

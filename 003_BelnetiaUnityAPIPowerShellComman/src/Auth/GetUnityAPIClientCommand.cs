@@ -40,8 +40,10 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Auth
                 if(parsedUserName.StartsWith(netBiosPrefix, true, null))
                     parsedUserName = parsedUserName.Substring(netBiosPrefix.Length, parsedUserName.Length - netBiosPrefix.Length);
 
-                var apiURL = "https://api.example/SERVICE/";
-                var authUrl = "https://api.example/AUTH/";
+                // The environment variables point the client at another server; unset, the
+                // service's own URIs are used.
+                var apiURL = Environment.GetEnvironmentVariable("UNITYAPI_API_SERVER_BASE_URI") ?? "https://api.example/SERVICE/";
+                var authUrl = Environment.GetEnvironmentVariable("UNITYAPI_AUTH_SERVER_BASE_URI") ?? "https://api.example/AUTH/";
                 var tokenExpirationTime = 5;
 
                 // The password strings are converted to plain text only for this call, which

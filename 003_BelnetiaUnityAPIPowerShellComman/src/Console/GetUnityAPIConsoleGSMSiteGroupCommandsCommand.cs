@@ -58,7 +58,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Console {
             try {
                 // When the base class can replay saved data it writes it and returns true; on that
                 // path no request is made to the service.
-                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSiteGroupCommandsResponse>(deletePreviousFiles: true) ) {
+                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSiteGroupCommandsResponse>(enableMultiParts: true) ) {
                     return;
                 }
                 // Clears files from an earlier run before fetching, so that pages left over from a

@@ -40,7 +40,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Console {
             try {
                 // True means the base class found saved data to replay and wrote it, so the
                 // service is not called.
-                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSiteGroupEndpointsResponse>(deletePreviousFiles: true) ) {
+                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSiteGroupEndpointsResponse>(enableMultiParts: true) ) {
                     return;
                 }
                 // Deletes the files of an earlier run, so that parts from a longer earlier result

@@ -45,7 +45,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Console {
             try {
                 // A true result means saved data was replayed to the pipeline and no request is
                 // needed.
-                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSiteGroupThreatHistoryResponse>(deletePreviousFiles: true) ) {
+                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSiteGroupThreatHistoryResponse>(enableMultiParts: true) ) {
                     return;
                 }
                 // Removes earlier part files, since this run may produce fewer pages than the last

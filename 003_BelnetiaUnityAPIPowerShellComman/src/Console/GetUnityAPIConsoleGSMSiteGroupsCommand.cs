@@ -32,7 +32,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Console {
             try {
                 // A single response is written to one file, which is replaced on each run, so
                 // earlier files are not deleted first.
-                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSiteGroupsResponse>(deletePreviousFiles: false) ) {
+                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSiteGroupsResponse>(enableMultiParts: false) ) {
                     return;
                 }
 

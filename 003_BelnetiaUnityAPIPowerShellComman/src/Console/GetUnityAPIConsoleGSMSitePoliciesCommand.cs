@@ -29,7 +29,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Console {
         protected override void GetDataAndWriteToPipeline() {
             try {
                 // Policies come back in one response, so there are no part files to delete first.
-                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSitePoliciesResponse>(deletePreviousFiles: false) ) {
+                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSitePoliciesResponse>(enableMultiParts: false) ) {
                     return;
                 }
 

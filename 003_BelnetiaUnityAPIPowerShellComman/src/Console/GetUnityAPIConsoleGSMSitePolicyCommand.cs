@@ -31,7 +31,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Console {
         protected override void GetDataAndWriteToPipeline() {
             try {
                 // Saved data for this cmdlet is replayed when present, and no request is sent.
-                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSitePolicyResponse>(deletePreviousFiles: false) ) {
+                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSitePolicyResponse>(enableMultiParts: false) ) {
                     return;
                 }
 

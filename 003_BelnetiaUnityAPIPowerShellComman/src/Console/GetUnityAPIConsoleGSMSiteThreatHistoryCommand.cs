@@ -42,7 +42,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Console {
         protected override void GetDataAndWriteToPipeline() {
             try {
                 // Returns early when saved pages were replayed from files.
-                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSiteThreatHistoryResponse>(deletePreviousFiles: true) ) {
+                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSiteThreatHistoryResponse>(enableMultiParts: true) ) {
                     return;
                 }
                 // Part files from a previous run are removed so they are not read with this run's

@@ -37,7 +37,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Console {
             try {
                 // Activity comes back in one unpaged response, so there are no part files to
                 // remove first.
-                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSiteWsatPhishingCampaignsActivityResponse>(deletePreviousFiles: false) ) {
+                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSiteWsatPhishingCampaignsActivityResponse>(enableMultiParts: false) ) {
                     return;
                 }
 

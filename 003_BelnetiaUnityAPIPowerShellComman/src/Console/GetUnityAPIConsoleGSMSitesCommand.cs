@@ -25,7 +25,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Console {
             try {
                 // If the base class replays saved data, the cmdlet returns before contacting the
                 // service.
-                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSitesResponse>(deletePreviousFiles: false) ) {
+                if ( GetDataAndWriteToPipelineTryFromSerialator<GetSitesResponse>(enableMultiParts: false) ) {
                     return;
                 }
 

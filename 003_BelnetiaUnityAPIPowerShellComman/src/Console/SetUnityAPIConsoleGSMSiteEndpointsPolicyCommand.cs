@@ -49,7 +49,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Console
                         }, StopCmdletProcessing.Token).Result;
 
                 var serialatorFilename =
-                    Serialator.BuildFileName(SerialatorFilename, connectionCount: -1, fileExtension: "json");
+                    Serialator.BuildFileName(SerialatorFilename, partNumber: -1, extension: "json");
                     
                 // The response is written to a file before it reaches the pipeline, so a file
                 // exists even if later pipeline processing stops.

@@ -49,7 +49,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Console
                             StopCmdletProcessing.Token).Result;
 
                     var serialatorFilename =
-                        Serialator.BuildFileName(SerialatorFilename, connectionCount: -1, fileExtension: "json");
+                        Serialator.BuildFileName(SerialatorFilename, partNumber: -1, extension: "json");
 
                     // The file name comes from the cmdlet's type name, so each command saves to
                     // its own file.

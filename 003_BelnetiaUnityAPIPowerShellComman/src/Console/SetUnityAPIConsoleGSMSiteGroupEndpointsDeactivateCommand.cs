@@ -52,7 +52,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Console
                             }, StopCmdletProcessing.Token).Result;
 
                     var serialatorFilename =
-                        Serialator.BuildFileName(SerialatorFilename, connectionCount: -1, fileExtension: "json");
+                        Serialator.BuildFileName(SerialatorFilename, partNumber: -1, extension: "json");
 
                     // Saved before writing to the pipeline, so the response is kept even if
                     // downstream commands fail.

@@ -40,7 +40,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.Console
                         { GsmKey = GsmKey, SiteId = SiteId, GroupId = GroupId, PolicyId = PolicyId }, StopCmdletProcessing.Token).Result;
 
                 var serialatorFilename =
-                    Serialator.BuildFileName(SerialatorFilename, connectionCount: -1, fileExtension: "json");
+                    Serialator.BuildFileName(SerialatorFilename, partNumber: -1, extension: "json");
                     
                 Serialator.Serialize(serialatorFilename, resultObject);
 

@@ -149,7 +149,7 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
             // Any IEnumerable except a string-valued model fills consecutive rows starting at
             // rowNumberUpdate. For example, 3 items with rowNumberUpdate 5 fill rows 5, 6 and 7. A
             // non-collection fills the single row.
-            if (typeof(IEnumerable).IsAssignableFrom(updateDataModel.GetType()))
+            if (typeof(IEnumerable).IsAssignableFrom(updateDataModel.GetType()) && !(updateDataModel is string))
             {
                 ICollection colDataModel = null;
                 var progressCurrentRow = 0;

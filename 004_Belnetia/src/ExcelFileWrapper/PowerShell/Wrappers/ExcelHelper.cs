@@ -277,10 +277,11 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Wrappers {
             shareStringPart.SharedStringTable.AppendChild(item);
 
             // Update string table counters
-            shareStringPart.SharedStringTable.Count++;
+            shareStringPart.SharedStringTable.Count = (shareStringPart.SharedStringTable.Count?.Value ?? 0U) + 1;
             // Count and UniqueCount are both increased by one for each new unique entry, and no
-            // other code in this class changes them.
-            shareStringPart.SharedStringTable.UniqueCount++;
+            // other code in this class changes them. A missing attribute, as on the table that
+            // CreateStringTableIfNotExists makes, counts as 0.
+            shareStringPart.SharedStringTable.UniqueCount = (shareStringPart.SharedStringTable.UniqueCount?.Value ?? 0U) + 1;
 
             // Save string table
             if (saveStringTable) shareStringPart.SharedStringTable.Save();

@@ -1,0 +1,24 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Belnetia.UnityAPI.SDK.Client.ConsoleGsm.Models
+{
+    /// <summary>
+    /// Request to change the access level of one administrator of one site. GsmKey, SiteId and
+    /// UserId go into the path.
+    /// </summary>
+    public class EditSiteAdminRequest : UnityAPIRequest
+    {
+        [Required]
+        public string GsmKey { get; set; }
+        [Required]
+        public string SiteId { get; set; }
+        [Required]
+        public string UserId { get; set; }
+        /// <summary>
+        /// Nullable so that Required rejects a missing level, which a plain int would default to
+        /// zero.
+        /// </summary>
+        [Required]
+        public int? AccessLevel { get; set; }
+    }
+}

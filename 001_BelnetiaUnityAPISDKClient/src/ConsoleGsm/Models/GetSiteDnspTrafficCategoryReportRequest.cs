@@ -1,0 +1,36 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+
+namespace Belnetia.UnityAPI.SDK.Client.ConsoleGsm.Models
+{
+    /// <summary>
+    /// DNS traffic by category for one site. The date range is optional.
+    /// </summary>
+    public class GetSiteDnspTrafficCategoryReportRequest : UnityAPIRequest
+    {
+        [Required]
+        public string GsmKey {
+            get;
+            set;
+        }
+
+        [Required]
+        public string SiteId {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Nothing here checks that StartDate precedes EndDate.
+        /// </summary>
+        public DateTime? StartDate {
+            get;
+            set;
+        }
+
+        public DateTime? EndDate {
+            get;
+            set;
+        }
+    }
+}
