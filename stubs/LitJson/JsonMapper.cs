@@ -15,6 +15,9 @@ namespace ThirdParty.Json.LitJson
         private static readonly JsonSerializerSettings Settings = new JsonSerializerSettings
         {
             ContractResolver = new AnyPropertySetterContractResolver(),
+            // A collection in the JSON replaces the model's initial one (as LitJson builds each value anew)
+            // rather than being appended to it.
+            ObjectCreationHandling = ObjectCreationHandling.Replace,
             Converters = { new TypedValueOnlyConverter() }
         };
 

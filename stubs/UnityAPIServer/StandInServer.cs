@@ -52,17 +52,29 @@ namespace UnityAPIServer
         /// <summary>Starts listening on the given port, or on a free one when port is 0.</summary>
         public void Start(int port = 0)
         {
-            if (port == 0)
+            // A free port is found by a probe; another socket may take it before the listener does, so try a few.
+            for (int attempt = 1; ; attempt++)
             {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
+                Port = port;
+                if (port == 0)
+                {
+                    var probe = new TcpListener(IPAddress.Loopback, 0);
+                    probe.Start();
+                    Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                    probe.Stop();
+                }
+                _listener = new HttpListener();
+                _listener.Prefixes.Add($"http://127.0.0.1:{Port}/");
+                try
+                {
+                    _listener.Start();
+                    break;
+                }
+                catch (HttpListenerException) when (port == 0 && attempt < 5)
+                {
+                    _listener.Close();
+                }
             }
-            Port = port;
-            _listener = new HttpListener();
-            _listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-            _listener.Start();
             _ = Task.Run(AcceptLoop);
         }
 

@@ -134,7 +134,7 @@ namespace GarsaTec.Application.Model
             }
             catch (Exception ex)
             {
-                Reporting.Infrastructure.Logger.LogString($"ApplicationSettingsModel ({MethodBase.GetCurrentMethod().Name}): Password could not be encrypted. Exception occurred: {ex.ToString()}");
+                GarsaTec.Infrastructure.Logger.LogString($"ApplicationSettingsModel ({MethodBase.GetCurrentMethod().Name}): Password could not be encrypted. Exception occurred: {ex.ToString()}");
             }
 
             return string.Empty;
@@ -181,7 +181,7 @@ namespace GarsaTec.Application.Model
             }
             catch (Exception ex)
             {
-                Reporting.Infrastructure.Logger.LogString($"ApplicationSettingsModel ({MethodBase.GetCurrentMethod().Name}): Password could not be decrypted. Exception occurred: {ex.ToString()}");
+                GarsaTec.Infrastructure.Logger.LogString($"ApplicationSettingsModel ({MethodBase.GetCurrentMethod().Name}): Password could not be decrypted. Exception occurred: {ex.ToString()}");
             }
 
             return new SecureString();
@@ -281,7 +281,7 @@ namespace GarsaTec.Application.Model
             }
             catch (Exception ex)
             {
-                Reporting.Infrastructure.Logger.LogString($"ApplicationSettingsModel ({MethodBase.GetCurrentMethod().Name}): Password could not be encrypted. Exception occurred: {ex.ToString()}");
+                GarsaTec.Infrastructure.Logger.LogString($"ApplicationSettingsModel ({MethodBase.GetCurrentMethod().Name}): Password could not be encrypted. Exception occurred: {ex.ToString()}");
             }
 
             return string.Empty;
@@ -321,7 +321,7 @@ namespace GarsaTec.Application.Model
             }
             catch (Exception ex)
             {
-                Reporting.Infrastructure.Logger.LogString($"ApplicationSettingsModel ({MethodBase.GetCurrentMethod().Name}): Password could not be decrypted. Exception occurred: {ex.ToString()}");
+                GarsaTec.Infrastructure.Logger.LogString($"ApplicationSettingsModel ({MethodBase.GetCurrentMethod().Name}): Password could not be decrypted. Exception occurred: {ex.ToString()}");
             }
 
             return new SecureString();

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Management.Automation;
 using GarsaTec.Infrastructure;
-using GarsaTec.Infrastructure.Json;
 
 namespace GarsaTec.Application.Service
 {

@@ -73,7 +73,7 @@ namespace GarsaTec.Presentation.View.Pages
             {
                 // The shell opens the help address in the default browser; failures are only
                 // logged and the event is left unhandled.
-                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
                 e.Handled = true;
             }
             catch (Exception ex)
@@ -89,8 +89,8 @@ namespace GarsaTec.Presentation.View.Pages
         /// <param name="e">The arguments of the event.</param>
         private void WarningPanelOutlookMissingCloseButton_Click(object sender, RoutedEventArgs e)
         {
-            // Hides the panel locally only; the binding to IsOutlookMissing can show it again when
-            // that value changes.
+            // Hides the panel locally only; the binding to IsWarningBannerOutlookMissingVisible can show
+            // it again when that value changes.
             this.WarningPanelOutlookMissing.Visibility = Visibility.Collapsed;
         }
     }

@@ -36,7 +36,7 @@ namespace GarsaTec.Presentation.View.Pages
 
             try
             {
-                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
                 e.Handled = true;
             }
             catch (Exception ex)

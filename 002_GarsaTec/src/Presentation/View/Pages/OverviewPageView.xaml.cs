@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
 using GarsaTec.Application.Service;
-using GarsaTec.Presentation.ViewModel.Pages.DataGrid;
 using GarsaTec.Infrastructure;
 
 namespace GarsaTec.Presentation.View.Pages
@@ -37,7 +36,7 @@ namespace GarsaTec.Presentation.View.Pages
 
             try
             {
-                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
                 e.Handled = true;
             }
             catch (Exception ex)
@@ -53,7 +52,7 @@ namespace GarsaTec.Presentation.View.Pages
         /// <param name="e">The arguments of the event.</param>
         private void ErrorPanelConnectionFailedCloseButton_Click(object sender, RoutedEventArgs e)
         {
-            // Only hides the banner here; the IsConnectionFailed binding can show it again.
+            // Only hides the banner here; the IsErrorBannerConnectionFailedVisible binding can show it again.
             this.ErrorPanelConnectionFailed.Visibility = Visibility.Collapsed;
         }
 
@@ -64,7 +63,7 @@ namespace GarsaTec.Presentation.View.Pages
         /// <param name="e">The arguments of the event.</param>
         private void WarningPanelExcelMissingCloseButton_Click(object sender, RoutedEventArgs e)
         {
-            // Only hides the banner here; the IsExcelMissing binding can show it again.
+            // Only hides the banner here; the IsWarningBannerExcelMissingVisible binding can show it again.
             this.WarningPanelExcelMissing.Visibility = Visibility.Collapsed;
         }
 
@@ -75,7 +74,7 @@ namespace GarsaTec.Presentation.View.Pages
         /// <param name="e">The arguments of the event.</param>
         private void WarningPanelOutlookMissingCloseButton_Click(object sender, RoutedEventArgs e)
         {
-            // Only hides the banner here; the IsOutlookMissing binding can show it again.
+            // Only hides the banner here; the IsWarningBannerOutlookMissingVisible binding can show it again.
             this.WarningPanelOutlookMissing.Visibility = Visibility.Collapsed;
         }
         
@@ -93,9 +92,9 @@ namespace GarsaTec.Presentation.View.Pages
 
             try
             {
-                // Tag holds the row's OutputFilePath, and the shell opens it with its associated
-                // program. A null Tag throws here and is only logged.
-                Process.Start(new ProcessStartInfo(((Button)sender).Tag.ToString()));
+                // Tag holds the row's OutputFolderPath, and the shell opens it in a folder
+                // window. A null Tag throws here and is only logged.
+                Process.Start(new ProcessStartInfo(((Button)sender).Tag.ToString()) { UseShellExecute = true });
                 e.Handled = true;
             }
             catch (Exception ex)
@@ -111,7 +110,7 @@ namespace GarsaTec.Presentation.View.Pages
         /// <param name="e">The arguments of the event.</param>
         private void WarningPanelUserLoggedOutCloseButton_Click(object sender, RoutedEventArgs e)
         {
-            // Only hides the banner here; the IsUserLoggedOut binding can show it again.
+            // Only hides the banner here; the IsWarningBannerUserLoggedOutVisible binding can show it again.
             this.WarningPanelUserLoggedOut.Visibility = Visibility.Collapsed;
         }
 
@@ -129,7 +128,7 @@ namespace GarsaTec.Presentation.View.Pages
 
             try
             {
-                Process.Start(new ProcessStartInfo(e.Uri.LocalPath));
+                Process.Start(new ProcessStartInfo(e.Uri.LocalPath) { UseShellExecute = true });
                 e.Handled = true;
             }
             catch (Exception ex)

@@ -34,7 +34,7 @@ namespace GarsaTec.Presentation.View.Pages {
             // try-catch required to log exceptions, because this method is handling an event
             try {
                 // start the navigation
-                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
                 // Marking the event handled stops the hyperlink from also navigating inside the
                 // hosting frame; it is only set after the process started.
                 e.Handled = true;

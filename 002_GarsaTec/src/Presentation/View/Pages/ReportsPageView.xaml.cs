@@ -31,7 +31,7 @@ namespace GarsaTec.Presentation.View.Pages {
             // try-catch required to log exceptions, because this method is handling an event
             try {
                 // start the navigation
-                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
                 // Set only on success, so a failed start leaves the event unhandled for other
                 // handlers.
                 e.Handled = true;
@@ -55,7 +55,7 @@ namespace GarsaTec.Presentation.View.Pages {
             // rather than a web browser.
             try {
                 // start the navigation
-                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
                 // Prevents the hosting frame from trying to navigate to the folder itself.
                 e.Handled = true;
             }

@@ -31,7 +31,7 @@ namespace GarsaTec.Presentation.View.Pages {
             // try-catch required to log exceptions, because this method is handling an event
             try {
                 // start the navigation
-                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
                 // Only reached when the shell start did not throw.
                 e.Handled = true;
             }

@@ -48,7 +48,7 @@ namespace GarsaTec.Presentation.View.Pages {
             // try-catch required to log exceptions, because this method is handling an event
             try {
                 // start the navigation
-                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
                 // Keeps the hosting frame from also navigating to the help address.
                 e.Handled = true;
             }

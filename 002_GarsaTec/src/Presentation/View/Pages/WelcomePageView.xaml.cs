@@ -31,7 +31,7 @@ namespace GarsaTec.Presentation.View.Pages {
             // A failed shell start is only logged; the link then stays unhandled.
             try {
                 // start the navigation
-                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+                Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
                 // Stops the frame from also navigating to the console address.
                 e.Handled = true;
             }

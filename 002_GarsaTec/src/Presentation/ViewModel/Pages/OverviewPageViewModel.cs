@@ -467,11 +467,11 @@ namespace GarsaTec.Presentation.ViewModel.Pages
             }
 
             // "The last day" resolves against the current month, e.g. 29 in February 2024. A
-            // number must be a valid day for the current month, or this throws.
+            // number past the current month's end falls on its last day.
             tempDate = new DateTime(nowDateTime.Year, nowDateTime.Month,
                 0 == String.Compare("the last day", _scheduledReportDay, StringComparison.OrdinalIgnoreCase)
                     ? DateTime.DaysInMonth(nowDateTime.Year, nowDateTime.Month)
-                    : int.Parse(_scheduledReportDay));
+                    : Math.Min(int.Parse(_scheduledReportDay), DateTime.DaysInMonth(nowDateTime.Year, nowDateTime.Month)));
             // The parsed date part is discarded; only the time of day is used, for example "09:30
             // PM" becomes 21:30.
             DateTime firstDayOfMonth = DateTime.ParseExact(_scheduledReportTime, "hh:mm tt", CultureInfo.InvariantCulture);
@@ -614,7 +614,7 @@ namespace GarsaTec.Presentation.ViewModel.Pages
             {
                 // The parameter must be a string; any other type throws, and that exception is
                 // caught and logged like a launch failure.
-                Process.Start(new ProcessStartInfo((string) absoluteUri));
+                Process.Start(new ProcessStartInfo((string) absoluteUri) { UseShellExecute = true });
             }
             catch (Exception e)
             {

@@ -166,7 +166,7 @@ namespace GarsaTec.Presentation.ViewModel.Pages
                 // shell's default handler, normally a folder window.
                 Uri folder = new Uri(Path.Combine((string)folderToOpen, "Spreadsheets"));
 
-                Process.Start(new ProcessStartInfo(folder.AbsoluteUri));
+                Process.Start(new ProcessStartInfo(folder.AbsoluteUri) { UseShellExecute = true });
             }
             catch (Exception)
             {

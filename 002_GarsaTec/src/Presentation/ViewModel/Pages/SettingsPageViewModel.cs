@@ -191,10 +191,9 @@ namespace GarsaTec.Presentation.ViewModel.Pages
         {
             try
             {
-                // The URL is passed to ProcessStartInfo, which on .NET Framework uses the shell by
-                // default and so opens it in the default browser. A null or non-string parameter
-                // ends up in the catch and is only logged.
-                Process.Start(new ProcessStartInfo((string) absoluteUri));
+                // The URL goes through the shell, which opens it in the default browser. A null
+                // or non-string parameter ends up in the catch and is only logged.
+                Process.Start(new ProcessStartInfo((string) absoluteUri) { UseShellExecute = true });
             }
             catch (Exception ex)
             {
@@ -419,7 +418,7 @@ namespace GarsaTec.Presentation.ViewModel.Pages
 
                     //Register new
                     TaskSchedulingService.RegisterTask_Recurring(
-                        TaskSchedulingService.ExtractDayOfMonthFromDate(taskRunTime),
+                        TaskSchedulingService.StringToDayOfMonthEnum(scheduledReportingDay, "the last day"),
                         launchApplicationPath,
                         applicationParameters,
                         launchApplicationWorkingDirectory,
@@ -458,7 +457,7 @@ namespace GarsaTec.Presentation.ViewModel.Pages
             when = new DateTime(
                 now.Year,
                 now.Month,
-                string.Compare("the last day", scheduledReportingDay, true) == 0 ? DateTime.DaysInMonth(now.Year, now.Month) : int.Parse(scheduledReportingDay));
+                string.Compare("the last day", scheduledReportingDay, true) == 0 ? DateTime.DaysInMonth(now.Year, now.Month) : Math.Min(int.Parse(scheduledReportingDay), DateTime.DaysInMonth(now.Year, now.Month)));
 
             // Set the run time
             DateTime time = DateTime.ParseExact(scheduledReportingTime, "hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);

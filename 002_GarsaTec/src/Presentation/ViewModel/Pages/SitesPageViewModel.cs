@@ -7,9 +7,8 @@ using System.Windows;
 using System.Windows.Input;
 using GarsaTec.Application.Model;
 using GarsaTec.Application.Service;
-using GarsaTec.Application.Service.UnityAPIService;
+using static GarsaTec.Application.Service.UnityAPIService;
 using GarsaTec.Infrastructure;
-using GarsaTec.Infrastructure.Repository.Settings;
 using GarsaTec.Presentation.Model;
 using GarsaTec.Presentation.ViewModel.General;
 
@@ -331,10 +330,13 @@ namespace GarsaTec.Presentation.ViewModel.Pages
         {
             UnityAPIService_GetGSMDataResults getGSMDataResults = new UnityAPIService_GetGSMDataResults();
 
-            EventWaitHandle unused;
+            EventWaitHandle callFinished;
             // Data that is already cached is used without another call. A finished call that was
             // canceled or faulted shows the error banner and ends the load.
-            if (ApplicationService.UnityAPIService.PeekGSMData(out getGSMDataResults.gsmData, out getGSMDataResults.taskCompletion, out unused))
+            bool isCached = ApplicationService.UnityAPIService.PeekGSMData(out getGSMDataResults.gsmData, out getGSMDataResults.taskCompletion, out callFinished);
+            // The handle is set once the last call has finished, whatever its outcome.
+            getGSMDataResults.hasGetGSMDataCallFinished = callFinished.WaitOne(0);
+            if (isCached)
             {
                 _gsmName = getGSMDataResults.gsmData?.GSMConsoleName;
                 return true;
@@ -373,8 +375,11 @@ namespace GarsaTec.Presentation.ViewModel.Pages
         {
             UnityAPIService_GetGSMSitesResults getSitesDataResults = new UnityAPIService_GetGSMSitesResults();
 
-            EventWaitHandle unused;
-            if (ApplicationService.UnityAPIService.PeekGSMSites(out getSitesDataResults.gsmSites, out getSitesDataResults.taskCompletion, out unused))
+            EventWaitHandle callFinished;
+            bool isCached = ApplicationService.UnityAPIService.PeekGSMSites(out getSitesDataResults.gsmSites, out getSitesDataResults.taskCompletion, out callFinished);
+            // The handle is set once the last call has finished, whatever its outcome.
+            getSitesDataResults.hasGetSitesCallFinished = callFinished.WaitOne(0);
+            if (isCached)
             {
                 _sites = ConvertUnitySiteModelsToAppSiteModels(getSitesDataResults.gsmSites?.Sites.ToList());
                 return true;
