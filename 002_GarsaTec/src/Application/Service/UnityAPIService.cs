@@ -183,7 +183,7 @@ namespace GarsaTec.Application.Service
 
             lock (_lock)
             {
-                results.hasGetGSMDataCallFinished = true;
+                //x
                 if (_gsmDataResults == results)
                 {
                     _gsmDataCallFinished.Set();
