@@ -44,7 +44,7 @@ function Send-Reports
     $server = $settings.EmailServer
     if ($server.IsSMTPEnabled)
     {
-        Send-SMTPEmail -listOfEmails $to -listOfBccEmails $bcc -subject $subject -body $body -attachments $attachments -smtpMailServer $server.EmailServerName -smtpFrom $server.FromEmailAddress -smtpPort $server.EmailServerPort -smtpUsername $server.EmailUserName -smtpPassword $server.EmailUserPasswordEncrypted -smtpUseSSL $server.IsTLSEnabled
+        Send-SMTPEmail -listOfEmails $to -listOfBccEmails $bcc -subject $subject -body $body -attachments $attachments -smtpMailServer $server.EmailServerName -smtpFrom $server.FromEmailAddress -smtpPort $server.EmailServerPort -smtpUsername $server.EmailUserName -smtpPassword $server.EmailUserPasswordEncrypted -smtpUseSSL ([bool]$server.IsTLSEnabled)
     }
     else
     {

@@ -183,7 +183,7 @@ namespace GarsaTec.Application.Service
 
             lock (_lock)
             {
-                //x
+                results.hasGetGSMDataCallFinished = true;
                 if (_gsmDataResults == results)
                 {
                     _gsmDataCallFinished.Set();
