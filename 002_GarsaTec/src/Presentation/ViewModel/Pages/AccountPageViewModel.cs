@@ -552,6 +552,7 @@ namespace GarsaTec.Presentation.ViewModel.Pages
                     // whole login attempt. This keeps a second attempt from starting while one is
                     // running.
                     this._loginLogoutDisableOverrule = true;
+                    this._hasLoginLogoutButtonBeenPressed = true;
                     this.IsLoginLogoutButtonEnabled = this.RecalculateLoginLogoutEnabledState();
                     this.StatusText = (string)GlobalHelpers.AppResourceDictionary["AccountPage_ConnectingToUnity"];
 
