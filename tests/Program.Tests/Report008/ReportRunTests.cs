@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Net;
 using System.Runtime.CompilerServices;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -43,20 +42,15 @@ namespace Program.Tests.Report008
             _server.Dispose();
         }
 
-        private static string Encrypt(string text)
-        {
-            return ApplicationSettingsModel_EmailServer.EncryptPassword(new NetworkCredential("", text).SecurePassword);
-        }
-
         /// <summary>The account, the sites (the third disabled) and the synced template, enabled.</summary>
         private void MakeSettings(string password, Action<ApplicationSettingsModel> more)
         {
             AppSandbox.Settings(settings =>
             {
                 settings.Account.UserName = TestServer.UserName;
-                settings.Account.PasswordEncrypted = Encrypt(password);
+                settings.Account.PasswordEncrypted = AppSandbox.Encrypt(password);
                 settings.Account.ClientId = TestServer.ClientId;
-                settings.Account.ClientSecretEncrypted = Encrypt(TestServer.ClientSecret);
+                settings.Account.ClientSecretEncrypted = AppSandbox.Encrypt(TestServer.ClientSecret);
                 settings.Account.GSMKeycode = Gsm;
                 settings.Sites.SiteList = new List<SiteModel>
                 {
@@ -135,7 +129,7 @@ namespace Program.Tests.Report008
                 settings.EmailServer.EmailServerPort = _smtp.Port.ToString();
                 settings.EmailServer.FromEmailAddress = "reporter@msp.test";
                 settings.EmailServer.EmailUserName = "mailer";
-                settings.EmailServer.EmailUserPasswordEncrypted = Encrypt("m@il-pw");
+                settings.EmailServer.EmailUserPasswordEncrypted = AppSandbox.Encrypt("m@il-pw");
             });
 
             string console = RunMainScript("-WriteToConsole:$true -AdHoc");
@@ -195,7 +189,7 @@ namespace Program.Tests.Report008
                 settings.EmailServer.EmailServerPort = _smtp.Port.ToString();
                 settings.EmailServer.FromEmailAddress = "reporter@msp.test";
                 settings.EmailServer.EmailUserName = "mailer";
-                settings.EmailServer.EmailUserPasswordEncrypted = Encrypt("m@il-pw");
+                settings.EmailServer.EmailUserPasswordEncrypted = AppSandbox.Encrypt("m@il-pw");
             });
             var page = new EmailServerPageViewModel();
             page.OnShow();
