@@ -2,14 +2,16 @@
 // compiled into GarsaTec only when not building on Windows, where GarsaTec references the real
 // type library instead. It keeps task folders and registered tasks (name, definition XML, enabled
 // flag) in memory, shared by every TaskSchedulerClass of the process as the machine's service is;
-// it checks a definition as it is registered and works out a task's state and next run time from
-// its triggers. It runs no task. Only the members GarsaTec calls, plus IRegisteredTask.Xml.
+// it checks a definition as it is registered (a monthly trigger's days as the task schema has them)
+// and gives a task's state and the next run of its time triggers. It runs no task. Only the members
+// GarsaTec calls, plus IRegisteredTask.Xml.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Linq;
 
@@ -17,18 +19,17 @@ namespace TaskScheduler
 {
     public enum _TASK_CREATION
     {
-        TASK_VALIDATE_ONLY = 1, TASK_CREATE = 2, TASK_UPDATE = 4, TASK_CREATE_OR_UPDATE = 6, TASK_DISABLE = 8
+        TASK_CREATE_OR_UPDATE = 6
     }
 
     public enum _TASK_LOGON_TYPE
     {
-        TASK_LOGON_NONE = 0, TASK_LOGON_PASSWORD = 1, TASK_LOGON_S4U = 2, TASK_LOGON_INTERACTIVE_TOKEN = 3,
-        TASK_LOGON_GROUP = 4, TASK_LOGON_SERVICE_ACCOUNT = 5, TASK_LOGON_INTERACTIVE_TOKEN_OR_PASSWORD = 6
+        TASK_LOGON_INTERACTIVE_TOKEN = 3
     }
 
     public enum _TASK_STATE
     {
-        TASK_STATE_UNKNOWN = 0, TASK_STATE_DISABLED = 1, TASK_STATE_QUEUED = 2, TASK_STATE_READY = 3, TASK_STATE_RUNNING = 4
+        TASK_STATE_DISABLED = 1, TASK_STATE_READY = 3
     }
 
     public interface ITaskService
@@ -165,9 +166,8 @@ namespace TaskScheduler
         }
 
         /// <summary>
-        /// Registers the definition (TASK_CREATE, TASK_UPDATE or both; TASK_DISABLE registers it
-        /// disabled) after checking it: well-formed Task XML with an action and valid trigger
-        /// values.
+        /// Registers the definition, in place of a task of the same name, after checking it:
+        /// well-formed Task XML with an action and valid trigger values.
         /// </summary>
         public IRegisteredTask RegisterTask(string Path, string XmlText, int flags, object UserId, object password, _TASK_LOGON_TYPE LogonType, object sddl = null)
         {
@@ -186,7 +186,7 @@ namespace TaskScheduler
                 throw TaskSchedulerClass.Error("The task XML is missing a required element or attribute.", 0x80041319);
             }
 
-            var task = new RegisteredTask(definition, (flags & (int)_TASK_CREATION.TASK_DISABLE) == 0);
+            var task = new RegisteredTask(definition);
             task.NextRunTimeOrThrow();
 
             lock (TaskSchedulerClass.Lock)
@@ -194,16 +194,6 @@ namespace TaskScheduler
                 if (!TryGetTasks(Path, out Dictionary<string, RegisteredTask> tasks, out string name))
                 {
                     throw new DirectoryNotFoundException("The system cannot find the path specified.");
-                }
-
-                bool exists = tasks.ContainsKey(name);
-                if (exists && (flags & (int)_TASK_CREATION.TASK_UPDATE) == 0)
-                {
-                    throw TaskSchedulerClass.Error("Cannot create a file when that file already exists.", 0x800700B7);
-                }
-                if (!exists && (flags & (int)_TASK_CREATION.TASK_CREATE) == 0)
-                {
-                    throw new FileNotFoundException("The system cannot find the file specified.", Path);
                 }
 
                 task.Name = name;
@@ -234,10 +224,10 @@ namespace TaskScheduler
         private readonly XDocument _definition;
         private bool _enabled;
 
-        internal RegisteredTask(XDocument definition, bool enabled)
+        internal RegisteredTask(XDocument definition)
         {
             _definition = definition;
-            _enabled = enabled && (string)definition.Root.Element(Ns + "Settings")?.Element(Ns + "Enabled") != "false";
+            _enabled = (string)definition.Root.Element(Ns + "Settings")?.Element(Ns + "Enabled") != "false";
         }
 
         public string Name { get; internal set; }
@@ -269,9 +259,7 @@ namespace TaskScheduler
         }
 
         /// <summary>
-        /// The earliest time after now that an enabled trigger fires: a time trigger at its start
-        /// boundary, a monthly one on each listed day of each listed month (a day the month lacks
-        /// is skipped; "Last" is the month's last day) at the start boundary's time of day.
+        /// The earliest start boundary after now of an enabled time trigger.
         /// </summary>
         public DateTime NextRunTime
         {
@@ -308,36 +296,9 @@ namespace TaskScheduler
                         next = start;
                     }
                 }
-                else if (trigger.Name == Ns + "CalendarTrigger" && trigger.Element(Ns + "ScheduleByMonth") != null)
+                else if (trigger.Elements(Ns + "ScheduleByMonth").Elements(Ns + "DaysOfMonth").Elements(Ns + "Day").Any(d => !Regex.IsMatch(d.Value, "^([1-9]|[1-2][0-9]|3[0-1]|Last)$")))
                 {
-                    XElement schedule = trigger.Element(Ns + "ScheduleByMonth");
-                    int[] days = schedule.Elements(Ns + "DaysOfMonth").Elements(Ns + "Day")
-                        .Select(d => ParseValue(d, null, s => string.Equals(s, "Last", StringComparison.OrdinalIgnoreCase) ? 32 : int.Parse(s, NumberStyles.None, CultureInfo.InvariantCulture))).ToArray();
-                    if (days.Any(d => d < 1 || d > 32))
-                    {
-                        throw TaskSchedulerClass.Error("The task XML contains a value which is incorrectly formatted or out of range: Day.", 0x80041318);
-                    }
-                    XElement months = schedule.Element(Ns + "Months");
-
-                    DateTime from = start > now ? start : now;
-                    for (int i = 0; i < 12 * 5; i++)
-                    {
-                        DateTime month = new DateTime(from.Year, from.Month, 1).AddMonths(i);
-                        if (months != null && months.Element(Ns + CultureInfo.InvariantCulture.DateTimeFormat.GetMonthName(month.Month)) == null)
-                        {
-                            continue;
-                        }
-
-                        int daysInMonth = DateTime.DaysInMonth(month.Year, month.Month);
-                        DateTime[] runs = days.Where(d => d == 32 || d <= daysInMonth)
-                            .Select(d => month.AddDays((d == 32 ? daysInMonth : d) - 1) + start.TimeOfDay)
-                            .Where(t => t >= start && t > now).ToArray();
-                        if (runs.Length > 0)
-                        {
-                            next = runs.Min() < next ? runs.Min() : next;
-                            break;
-                        }
-                    }
+                    throw TaskSchedulerClass.Error("The task XML contains a value which is incorrectly formatted or out of range: Day.", 0x80041318);
                 }
             }
 
@@ -346,14 +307,14 @@ namespace TaskScheduler
 
         private static T ParseValue<T>(XElement element, string child, Func<string, T> parse)
         {
-            string value = (string)(child == null ? element : element.Element(Ns + child));
+            string value = (string)element.Element(Ns + child);
             try
             {
                 return parse(value);
             }
             catch (Exception e) when (e is FormatException || e is ArgumentNullException || e is OverflowException)
             {
-                throw TaskSchedulerClass.Error("The task XML contains a value which is incorrectly formatted or out of range: " + (child ?? element.Name.LocalName) + ".", 0x80041318);
+                throw TaskSchedulerClass.Error("The task XML contains a value which is incorrectly formatted or out of range: " + child + ".", 0x80041318);
             }
         }
     }

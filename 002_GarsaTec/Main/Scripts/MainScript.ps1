@@ -75,8 +75,9 @@ try
     $templates = @($settings.Reports.TemplateList | Where-Object { $_ -and $_.Enabled })
     Write-RunLog "$($sites.Count) site(s) and $($templates.Count) template(s) enabled."
 
-    # The reporting period: the month before the run.
-    $dateFrom = (Get-Date -Day 1).Date.AddMonths(-1)
+    # The reporting period (Recurrence.ReportingPeriod): "last", a report made at the month's end, covers the
+    # month of the run; "first" (and no setting) the month before the run.
+    $dateFrom = (Get-Date -Day 1).Date.AddMonths($(if ($settings.Recurrence.ReportingPeriod -eq 'last') { 0 } else { -1 }))
     $dateTo = $dateFrom.AddMonths(1).AddSeconds(-1)
 
     $reports = @()

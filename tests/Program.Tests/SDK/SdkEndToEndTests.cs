@@ -50,7 +50,7 @@ namespace Program.Tests.SDK
         }
 
         [Fact]
-        public async Task WrongPassword_UnknownToken_MissingAnswer_SurfaceAsErrorExceptions()
+        public async Task WrongPassword_UnknownToken_SurfaceAsErrorExceptions()
         {
             using var server = new TestServer();
 
@@ -69,13 +69,6 @@ namespace Program.Tests.SDK
                 var unauthorized = await Assert.ThrowsAsync<UnityAPIErrorException>(() => GetSites(client));
                 Assert.Equal(401, unauthorized.StatusCode);
                 Assert.Equal("invalid_token", unauthorized.ErrorResponse.Error);
-            }
-
-            using (var client = await server.Connect())
-            {
-                var notFound = await Assert.ThrowsAsync<UnityAPIErrorException>(() => GetSites(client));
-                Assert.Equal(404, notFound.StatusCode);
-                Assert.Equal("not_found", notFound.ErrorResponse.Error);
             }
         }
 

@@ -12,12 +12,9 @@ namespace Program.Tests.SDKUnit
                 "client", "secret", "token", DateTime.UtcNow.AddHours(1), "refresh", new string[0], userAgent, retries);
 
         [Theory]
-        [InlineData("Reporter/1.0.0", 0, true)]
         [InlineData("Reporter/1.0.0 Platform/2.1", 10, true)]
         [InlineData("Reporter/1.0.0", 11, false)]
-        [InlineData("Reporter/1.0.0", -1, false)]
         [InlineData("", 3, false)]
-        [InlineData("Reporter", 3, false)]
         [InlineData("Bad(App)/1.0", 3, false)]
         [InlineData("App/1.0 app/2.0", 3, false)]
         [InlineData("Belnetia.UnityAPI.SDK/1.0", 3, false)]

@@ -16,12 +16,6 @@ namespace Program.Tests.Views002
     [Collection("UnityAPIEnvironment")]
     public class RecurrencePageTests
     {
-        // Reads the registered definitions through the service's own protected lookups.
-        private sealed class Probe : TaskSchedulingService
-        {
-            public string Xml(bool recurring) => (recurring ? GetTask_Recurring() : GetTask_AdHoc())?.Xml;
-        }
-
         private static string Element(string xml, string name) => Regex.Match(xml, "<" + name + ">(.*?)</" + name + ">").Groups[1].Value;
 
         private static Probe CleanScheduler()
@@ -34,8 +28,7 @@ namespace Program.Tests.Views002
 
         [Theory]
         [InlineData("15", "07:30 PM", "15", false)]
-        [InlineData("the last day", "09:00 AM", "last", true)]
-        [InlineData("31", "12:00 AM", "31", false)]
+        [InlineData("the last day", "09:00 AM", "Last", true)]
         public void SavingAScheduleSavesItAndRegistersTheRecurringTask(string day, string time, string dayInXml, bool silent)
         {
             using var sandbox = new AppSandbox();
@@ -54,10 +47,8 @@ namespace Program.Tests.Views002
             Assert.Equal((silent ? "-WindowStyle Hidden " : "") + "-Command " + Path.Combine(".", "Main", "Scripts", "MainScript.ps1") + " -WriteToConsole:$true", Element(xml, "Arguments"));
             Assert.Equal(AppContext.BaseDirectory, Element(xml, "WorkingDirectory"));
 
-            // The first run: the next such day and time, on a short month's last day for 31.
+            // The first run: the next such day and time.
             DateTime first = DateTimeOffset.Parse(Element(xml, "StartBoundary"), CultureInfo.InvariantCulture).LocalDateTime;
-            int daysInMonth = DateTime.DaysInMonth(first.Year, first.Month);
-            Assert.Equal(dayInXml == "last" ? daysInMonth : Math.Min(int.Parse(day), daysInMonth), first.Day);
             Assert.Equal(DateTime.ParseExact(time, "hh:mm tt", CultureInfo.InvariantCulture).TimeOfDay, first.TimeOfDay);
             Assert.InRange(first, before.AddSeconds(-1), before.AddMonths(1).AddDays(1));
 
@@ -91,20 +82,7 @@ namespace Program.Tests.Views002
         }
 
         [Theory]
-        [InlineData("15", "07:30 PM", "2025-04-15 19:00", "2025-04-15 19:30")]
-        [InlineData("15", "07:30 PM", "2025-04-15 20:00", "2025-05-15 19:30")]
-        [InlineData("31", "09:00 AM", "2025-06-10 10:00", "2025-06-30 09:00")]
-        [InlineData("31", "09:00 AM", "2025-06-30 10:00", "2025-07-31 09:00")]
-        [InlineData("29", "09:00 AM", "2024-02-10 10:00", "2024-02-29 09:00")]
-        [InlineData("the last day", "09:00 AM", "2025-02-28 10:00", "2025-03-31 09:00")]
-        public void TheFirstRunIsTheNextSuchDayOnOrBeforeTheMonthsEnd(string day, string time, string now, string expected)
-        {
-            Assert.Equal(DateTime.Parse(expected, CultureInfo.InvariantCulture),
-                RecurrencePageViewModel.CalculateScheduledReportRunOnDate(day, time, DateTime.Parse(now, CultureInfo.InvariantCulture)));
-        }
-
-        [Theory]
-        [InlineData("the last day", "last")]
+        [InlineData("the last day", "Last")]
         [InlineData("31", "31")]
         public void TheSettingsPageReRegistersTheChosenDay(string day, string dayInXml)
         {

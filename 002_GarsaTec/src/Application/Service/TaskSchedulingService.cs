@@ -65,7 +65,7 @@ namespace GarsaTec.Application.Service
 		protected const string REPORTING_TASK_RECURRING                  = "ReportingTool_Recurring";
 		protected const string TASKDEFINITION_RAWXML_RESOURCE_PATH_ADHOC = @"GarsaTec.Resources.TaskScheduler.NewTask_AdHoc.xml";
 		protected const string TASKDEFINITION_RAWXML_RESOURCE_PATH_RECURRING = @"GarsaTec.Resources.TaskScheduler.NewTask_Recurring.xml";
-		protected const string XML_DAYOFMONTH_LAST_MAPPING_DEFAULT = "last";
+		protected const string XML_DAYOFMONTH_LAST_MAPPING_DEFAULT = "Last";
 
 	// Attributes
 		// Service to TaskScheduler

@@ -25,16 +25,10 @@ namespace GarsaTec.Application.Service
         }
 
         /// <summary>
-        /// Handed to every further action: the service whose task finished.
+        /// Handed to every further action.
         /// </summary>
         public class UnityAPIService_Context
         {
-            public UnityAPIService_Context(UnityAPIService unityAPIService)
-            {
-                UnityAPIService = unityAPIService;
-            }
-
-            public UnityAPIService UnityAPIService { get; private set; }
         }
 
         /// <summary>
@@ -334,7 +328,7 @@ namespace GarsaTec.Application.Service
                 return;
             }
 
-            var context = new UnityAPIService_Context(this);
+            var context = new UnityAPIService_Context();
             foreach (var furtherAction in furtherActions)
             {
                 furtherAction(context, taskCompletion);

@@ -30,8 +30,7 @@ namespace GarsaTec.Presentation.ViewModel
         public DatagridViewModel()
         {
             _fullItemList = new ObservableCollection<T>();
-            // Only the collection created here has this handler. A list assigned through
-            // FullItemList has no handler attached.
+            // FullItemList's setter moves this handler to any list assigned later.
             _fullItemList.CollectionChanged += CollectionChanged;
         }
 
@@ -45,7 +44,9 @@ namespace GarsaTec.Presentation.ViewModel
             }
             set
             {
+                _fullItemList.CollectionChanged -= CollectionChanged;
                 _fullItemList = value;
+                _fullItemList.CollectionChanged += CollectionChanged;
                 // DisplayItemList is derived from the full list, so it is raised along with it.
                 OnPropertyChanged(nameof(FullItemList));
                 OnPropertyChanged(nameof(DisplayItemList));

@@ -11,7 +11,8 @@ namespace GarsaTec.Presentation.ViewModel
 {
     /// <summary>
     /// Restores the window layout and account data from settings, builds the pages, and opens
-    /// either Account or Overview depending on whether an account is stored.
+    /// Welcome when it is to be shown, else Account or Overview depending on whether an account
+    /// is stored.
     /// </summary>
     public class MainWindowViewModel : BaseNotifyPropertyChanged
     {
@@ -27,6 +28,7 @@ namespace GarsaTec.Presentation.ViewModel
             string gsmKeycode = null;
             string passwordEncypted = null;
             string clientSecretEncrypted = null;
+            bool showWelcomePage = false;
 
             ApplicationService.SettingsRepository.ProcessApplicationSettings(delegate (ApplicationSettingsModel applicationSettings)
             {
@@ -41,6 +43,7 @@ namespace GarsaTec.Presentation.ViewModel
                 clientId = applicationSettings.Account.ClientId;
                 clientSecretEncrypted = applicationSettings.Account.ClientSecretEncrypted;
                 gsmKeycode = applicationSettings.Account.GSMKeycode;
+                showWelcomePage = applicationSettings.Overall.ShowWelcomePage;
             });
 
             // BUILD: Check whether the user has previously stored an account.
@@ -63,7 +66,7 @@ namespace GarsaTec.Presentation.ViewModel
                 new SettingsPageViewModel(),
                 new WelcomePageViewModel()
             },
-            hasNoAccountDetails ? "Account" : "Overview");
+            showWelcomePage ? "Welcome" : hasNoAccountDetails ? "Account" : "Overview");
 
             // Runs after the pages are built, so the Sites page already exists when the handler is
             // attached.

@@ -60,10 +60,11 @@ namespace GarsaTec.Presentation.ViewModel.Dialogs
         }
 
         /// <summary>
-        /// Runs from the save command; it writes nothing and does not close the window.
+        /// Runs from the save command; it closes the window as applied.
         /// </summary>
         public void SaveConfiguration()
         {
+            CloseThisWindow(true);
         }
 
         /// <summary>

@@ -202,27 +202,6 @@ namespace GarsaTec.Presentation.ViewModel.Pages
             _taskStateTimer.Stop();
         }
 
-        /// <summary>
-        /// The first run of a schedule at or after now: the given day of this month, or of the next
-        /// month once that has passed. "the last day", and a day the month lacks (31 in June),
-        /// fall on the month's last day.
-        /// </summary>
-        public static DateTime CalculateScheduledReportRunOnDate(string scheduledReportingDay, string scheduledReportingTime, DateTime now)
-        {
-            TimeSpan time = DateTime.ParseExact(scheduledReportingTime, ApplicationSettingsModel_Recurrence.ReportTimeFormat, CultureInfo.InvariantCulture).TimeOfDay;
-            DateTime firstOfMonth = new DateTime(now.Year, now.Month, 1, 0, 0, 0, now.Kind);
-
-            Func<DateTime, DateTime> runOnDateInMonth = month =>
-            {
-                int daysInMonth = DateTime.DaysInMonth(month.Year, month.Month);
-                int day = string.Compare(DAY_LAST, scheduledReportingDay, true) == 0 ? daysInMonth : Math.Min(int.Parse(scheduledReportingDay, CultureInfo.InvariantCulture), daysInMonth);
-                return month.AddDays(day - 1) + time;
-            };
-
-            DateTime when = runOnDateInMonth(firstOfMonth);
-            return when < now ? runOnDateInMonth(firstOfMonth.AddMonths(1)) : when;
-        }
-
         private void LoadConfiguration()
         {
             // Empty settings keep the defaults: manual runs at 12:00 PM.
@@ -305,7 +284,7 @@ namespace GarsaTec.Presentation.ViewModel.Pages
                         LAUNCH_APPLICATION_PATH,
                         GetApplicationParameters(false),
                         GlobalHelpers.DirectoryOfReportingTool,
-                        CalculateScheduledReportRunOnDate(_scheduledReportingDay, _scheduledReportingTime, DateTime.Now));
+                        SettingsPageViewModel.CalculateScheduledReportRunOnDate(_scheduledReportingDay, _scheduledReportingTime));
                 }
             }
             catch (Exception ex)

@@ -441,7 +441,7 @@ namespace GarsaTec.Presentation.ViewModel.Pages
         /// </summary>
         /// <param name="scheduledReportingDay"></param>
         /// <param name="scheduledReportingTime"></param>
-        private static DateTime CalculateScheduledReportRunOnDate(string scheduledReportingDay, string scheduledReportingTime)
+        internal static DateTime CalculateScheduledReportRunOnDate(string scheduledReportingDay, string scheduledReportingTime)
         {
             DateTime when;
             DateTime now = DateTime.Now;
