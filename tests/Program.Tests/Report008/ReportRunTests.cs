@@ -65,6 +65,17 @@ namespace Program.Tests.Report008
             ApplicationService.SettingsRepository.SaveSettings();
         }
 
+        /// <summary>The SMTP listener as the e-mail server, signed in to as "mailer".</summary>
+        private void UseSmtpListener(ApplicationSettingsModel settings)
+        {
+            settings.EmailServer.IsSMTPEnabled = true;
+            settings.EmailServer.EmailServerName = "127.0.0.1";
+            settings.EmailServer.EmailServerPort = _smtp.Port.ToString();
+            settings.EmailServer.FromEmailAddress = "reporter@msp.test";
+            settings.EmailServer.EmailUserName = "mailer";
+            settings.EmailServer.EmailUserPasswordEncrypted = AppSandbox.Encrypt("m@il-pw");
+        }
+
         private static string RepoRoot([CallerFilePath] string file = "")
         {
             return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "..", "..", ".."));
@@ -126,12 +137,7 @@ namespace Program.Tests.Report008
                 settings.Emails.EnableEmailingBCCList = true;
                 settings.Emails.ShouldEmailBCCListOnNewSites = true;
                 settings.Emails.EmailSubject = "Monthly report";
-                settings.EmailServer.IsSMTPEnabled = true;
-                settings.EmailServer.EmailServerName = "127.0.0.1";
-                settings.EmailServer.EmailServerPort = _smtp.Port.ToString();
-                settings.EmailServer.FromEmailAddress = "reporter@msp.test";
-                settings.EmailServer.EmailUserName = "mailer";
-                settings.EmailServer.EmailUserPasswordEncrypted = AppSandbox.Encrypt("m@il-pw");
+                UseSmtpListener(settings);
             });
 
             string console = RunMainScript("-WriteToConsole:$true -AdHoc");
@@ -187,12 +193,7 @@ namespace Program.Tests.Report008
             AppSandbox.Settings(settings =>
             {
                 settings.Emails.ToEmailRecipient = "reports@msp.test";
-                settings.EmailServer.IsSMTPEnabled = true;
-                settings.EmailServer.EmailServerName = "127.0.0.1";
-                settings.EmailServer.EmailServerPort = _smtp.Port.ToString();
-                settings.EmailServer.FromEmailAddress = "reporter@msp.test";
-                settings.EmailServer.EmailUserName = "mailer";
-                settings.EmailServer.EmailUserPasswordEncrypted = AppSandbox.Encrypt("m@il-pw");
+                UseSmtpListener(settings);
             });
             var page = new EmailServerPageViewModel();
             page.OnShow();
