@@ -231,12 +231,12 @@ namespace Belnetia.UnityAPI.SDK.Client.HttpClient
                 try
                 {
                     // A string array becomes one space-joined value, so { "a", "b" } is sent as "a
-                    // b". A null array throws on the foreach below.
+                    // b". A null array is treated as empty.
                     if (prop.PropertyType == typeof(string[]))
                     {
                         var items = (string[]) prop.GetValue(request);
                         var item = string.Empty;
-                        foreach (var t in items)
+                        foreach (var t in items ?? Enumerable.Empty<string>())
                         {
                             item += " " + t;
                         }
