@@ -79,11 +79,11 @@ namespace GarsaTec.Application.Service
                 lock (_lock)
                 {
                     // Raised while still holding _lock, so handlers run under the lock and must
-                    // not wait on another thread that needs it. With no subscriber the event is
-                    // null and raising it throws.
+                    // not wait on another thread that needs it. With no subscriber nothing is
+                    // raised.
                     _unityAPIService = value;
                     //This event notifies the unityAPIServiceObjectChanged (e.g. settingsUserControl to update its UI)
-                    UnityAPIServiceObjectChanged(sender: null, e: EventArgs.Empty);
+                    UnityAPIServiceObjectChanged?.Invoke(sender: null, e: EventArgs.Empty);
                 }
             }
         }
@@ -167,11 +167,10 @@ namespace GarsaTec.Application.Service
                 lock (_lock)
                 {
                     // Raised even if the value did not change; the timer avoids extra events by
-                    // comparing first. With no subscriber this throws, so handlers must be
-                    // attached before Initialize runs.
+                    // comparing first. With no subscriber nothing is raised.
                     _isTaskRunning = value;
                     //This event notifies the taskRunningStatus (e.g. settingsUserControl to update its UI)
-                    TaskStatusChanged(sender: null, e: EventArgs.Empty);
+                    TaskStatusChanged?.Invoke(sender: null, e: EventArgs.Empty);
                 }
 
             }
