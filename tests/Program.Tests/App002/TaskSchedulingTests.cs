@@ -59,5 +59,17 @@ namespace Program.Tests.App002
             Assert.Equal(TaskDeletionResult.TaskDeleted, service.DeleteTask_AdHoc());
             Assert.Equal(TaskStopResult.TaskNotFound, service.StopTask_AdHoc());
         }
+
+        [Fact]
+        public void AFolderWithAnAmpersandIsRegisteredAsIs()
+        {
+            var service = new Probe();
+
+            service.RegisterTask_AdHoc("powershell.exe", @"-File "".\R & D\MainScript.ps1""", @"C:\R & D", Start);
+
+            string xml = service.Xml(false);
+            Assert.Contains(@"<Arguments>-File "".\R &amp; D\MainScript.ps1""</Arguments>", xml);
+            Assert.Contains(@"<WorkingDirectory>C:\R &amp; D</WorkingDirectory>", xml);
+        }
     }
 }

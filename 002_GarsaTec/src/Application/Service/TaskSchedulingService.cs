@@ -293,7 +293,7 @@ namespace GarsaTec.Application.Service
 			}
 			else
 			{
-				taskDefinitioRawXml = taskDefinitioRawXml.Replace(XML_REPLACEMENT_EXECARGUMENTS, execArguments);
+				taskDefinitioRawXml = taskDefinitioRawXml.Replace(XML_REPLACEMENT_EXECARGUMENTS, System.Security.SecurityElement.Escape(execArguments));
 			}
 
 			if (string.IsNullOrWhiteSpace(execWorkingDirectory))
@@ -302,12 +302,11 @@ namespace GarsaTec.Application.Service
 			}
 			else
 			{
-				taskDefinitioRawXml = taskDefinitioRawXml.Replace(XML_REPLACEMENT_EXECWORKINGDIRECTORY, execWorkingDirectory);
+				taskDefinitioRawXml = taskDefinitioRawXml.Replace(XML_REPLACEMENT_EXECWORKINGDIRECTORY, System.Security.SecurityElement.Escape(execWorkingDirectory));
 			}
-			// execCommand is always substituted, even when null or empty. Values are inserted
-			// verbatim with no XML escaping, so characters such as '&' or '<' reach the XML parser
-			// unchanged.
-			taskDefinitioRawXml = taskDefinitioRawXml.Replace(XML_REPLACEMENT_EXECCOMMAND, execCommand);
+			// execCommand is always substituted, even when null or empty. Values are XML-escaped
+			// before insertion, so characters such as '&' or '<' become entity references.
+			taskDefinitioRawXml = taskDefinitioRawXml.Replace(XML_REPLACEMENT_EXECCOMMAND, System.Security.SecurityElement.Escape(execCommand));
             // Invariant culture keeps the separators fixed whatever the user's locale. "K" writes
             // the offset for Local times (e.g. "+02:00"), "Z" for Utc, and nothing for
             // Unspecified.
