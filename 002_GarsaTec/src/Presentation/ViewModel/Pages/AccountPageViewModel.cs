@@ -280,7 +280,8 @@ namespace GarsaTec.Presentation.ViewModel.Pages
             {
                 lock (_lock)
                 {
-                    return this.LoginLogoutButtonText.Equals((string)GlobalHelpers.AppResourceDictionary["AccountPage_Login_ButtonText"], StringComparison.OrdinalIgnoreCase);
+                    return (this.LoginLogoutButtonText == null) ||
+                           this.LoginLogoutButtonText.Equals((string)GlobalHelpers.AppResourceDictionary["AccountPage_Login_ButtonText"], StringComparison.OrdinalIgnoreCase);
                 }
             }
         }
