@@ -228,10 +228,10 @@ namespace GarsaTec.Presentation.ViewModel.Pages
             if (await RefreshData().ConfigureAwait(true))
             {
                 _isInitialLoad = false;
+                SaveConfiguration();
             }
 
             IsLoadingPromptVisible = false;
-            SaveConfiguration();
             _sitesDatagridViewModel.Sort();
         }
 
@@ -264,10 +264,11 @@ namespace GarsaTec.Presentation.ViewModel.Pages
                     _sitesLoadedFromConfig = applicationSettings.Sites.SiteList;
                 }
                 // This writes the backing field, not the property. The setter would refilter,
-                // re-sort and save the grid, and here the sites are not fetched yet. No change
-                // notification is raised either.
+                // re-sort and save the grid, and here the sites are not fetched yet. The change
+                // notification is raised after the settings are read.
                 _includeInactiveSites = applicationSettings.Sites.IncludeInactiveSites;
             });
+            base.OnPropertyChanged("IncludeInactiveSites");
         }
 
         private async Task<bool> RefreshData()
@@ -338,7 +339,7 @@ namespace GarsaTec.Presentation.ViewModel.Pages
             getGSMDataResults.hasGetGSMDataCallFinished = callFinished.WaitOne(0);
             if (isCached)
             {
-                _gsmName = getGSMDataResults.gsmData?.GSMConsoleName;
+                GSMName = getGSMDataResults.gsmData?.GSMConsoleName;
                 return true;
             }
             else if (getGSMDataResults.hasGetGSMDataCallFinished)
@@ -357,7 +358,7 @@ namespace GarsaTec.Presentation.ViewModel.Pages
 
             if (getGSMDataResults.taskCompletion.IsSuccessfullyCompleted)
             {
-                _gsmName = getGSMDataResults.gsmData.GSMConsoleName;
+                GSMName = getGSMDataResults.gsmData.GSMConsoleName;
                 return true;
             }
             else if (getGSMDataResults.taskCompletion.IsCanceled || getGSMDataResults.taskCompletion.IsFaulted)
@@ -540,7 +541,7 @@ namespace GarsaTec.Presentation.ViewModel.Pages
                 {
                     Logger.LogString("SitesPageViewModel: Refresh sites succeeded.");
 
-                    await RefreshData().ConfigureAwait(true);
+                    IsSuccessPromptVisible = await RefreshData().ConfigureAwait(true);
                     SaveConfiguration();
                 }
                 else
@@ -550,7 +551,6 @@ namespace GarsaTec.Presentation.ViewModel.Pages
 
                 // In both outcomes the loading banner is cleared and the button is enabled again.
                 IsLoadingPromptVisible = false;
-                IsSuccessPromptVisible = true;
                 IsRefreshSitesButtonEnabled = true;
             });
             ApplicationService.UnityAPIService.RefreshSitesData(notification);
