@@ -491,7 +491,7 @@ namespace Belnetia.UnityAPI.SDK.Client
                     client_secret = clientSecret,
                     grant_type = "refresh_token",
                     refresh_token = refreshToken,
-                    scope = _sdkCredentials.Scopes.ToArray(),
+                    scope = _sdkCredentials.Scopes?.ToArray(),
                 };
                 // Validates the request before any network call, so an invalid model throws
                 // without an HTTP request.
