@@ -13,8 +13,8 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
     {
         private bool _disposed;
 
-        private ExcelFileProcessorAppDomain ExcelFileProcessorMyComputerDomain { get; set; }
-        public AppDomain MyComputerDomain { get; set; }
+        private ExcelFileProcessorAppDomain ExcelFileProcessorAppDomain { get; set; }
+        public AppDomain AppDomain { get; set; }
 
         public ExcelFileProcessor()
         {
@@ -32,7 +32,7 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
 
         private void CreateAppDomainObject()
         {
-            ExcelFileProcessorMyComputerDomain = new ExcelFileProcessorAppDomain();
+            ExcelFileProcessorAppDomain = new ExcelFileProcessorAppDomain();
         }
         
 
@@ -56,14 +56,14 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
         }
 
         /// <summary>
-        /// Only MyComputerDomain is unloaded, and only when it has been set. Nothing in this class
+        /// Only AppDomain is unloaded, and only when it has been set. Nothing in this class
         /// assigns it.
         /// </summary>
         private void DisposeManagedResources()
         {
-            if (MyComputerDomain != null)
+            if (AppDomain != null)
             {
-                AppDomain.Unload(MyComputerDomain);
+                AppDomain.Unload(AppDomain);
             }
         }
 
@@ -76,7 +76,7 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
         /// </summary>
         private void UpdateProgress(ProgressIndicator progress,
                                     PowerShellMessageStreamProcessor streamProcessor,
-                                    Task callMyComputerDomainTask)
+                                    Task callAppDomainTask)
         {
             var progressTotalSteps = 0;
             var progressCurrentStep = 0;
@@ -87,9 +87,9 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
             {
                 do
                 {
-                    isFinished = callMyComputerDomainTask.Wait(100);
+                    isFinished = callAppDomainTask.Wait(100);
 
-                    ExcelFileProcessorMyComputerDomain.GetProgressInformation(ref progressTotalSteps, ref progressCurrentStep, ref progressCurrentOperation);
+                    ExcelFileProcessorAppDomain.GetProgressInformation(ref progressTotalSteps, ref progressCurrentStep, ref progressCurrentOperation);
                     // Progress is reported only once the worker has set an operation text, so
                     // small inputs below the threshold show no progress.
                     if (!String.IsNullOrEmpty(progressCurrentOperation))
@@ -102,7 +102,7 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
                     if (streamProcessor != null)
                     {
                         MessageStreamGatherer logEntries = null;
-                        ExcelFileProcessorMyComputerDomain.GetLogInformationAndClearLogs(ref logEntries);
+                        ExcelFileProcessorAppDomain.GetLogInformationAndClearLogs(ref logEntries);
                         streamProcessor.Write(logEntries);
                     }
                 } while (isFinished == false);
@@ -110,20 +110,20 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
             else
             {
                 // Wait rethrows a task failure as an AggregateException. The cmdlet unwraps it.
-                callMyComputerDomainTask.Wait();
+                callAppDomainTask.Wait();
             }
         }
 
-        private void CallMyComputerDomainProcessSheet(string xlsFile, object updateDataModel, string sheetName, int rowNumberHeader,
+        private void CallAppDomainProcessSheet(string xlsFile, object updateDataModel, string sheetName, int rowNumberHeader,
             int rowNumberUpdate)
         {
-            ExcelFileProcessorMyComputerDomain.ProcessSheetInXLSFile(xlsFile, updateDataModel, sheetName, rowNumberHeader, rowNumberUpdate);
+            ExcelFileProcessorAppDomain.ProcessSheetInXLSFile(xlsFile, updateDataModel, sheetName, rowNumberHeader, rowNumberUpdate);
         }
 
-        private void CallMyComputerDomainClearRowInSheet(string xlsFile, string sheetName, int rowNumberHeader,
+        private void CallAppDomainClearRowInSheet(string xlsFile, string sheetName, int rowNumberHeader,
             int rowNumberToClear)
         {
-            ExcelFileProcessorMyComputerDomain.ClearRowInXLSFile(xlsFile, sheetName, rowNumberHeader, rowNumberToClear);
+            ExcelFileProcessorAppDomain.ClearRowInXLSFile(xlsFile, sheetName, rowNumberHeader, rowNumberToClear);
         }
 
         /// <summary>
@@ -133,12 +133,12 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
         public void ProcessSheetInXLSFile(string xlsFile, object updateDataModel, string sheetName, int rowNumberHeader,
                                           int rowNumberUpdate, PowerShellMessageStreamProcessor streamProcessor, ProgressIndicator progress = null)
         {
-            using (var callMyComputerDomainTask = Task.Factory.StartNew(() =>
+            using (var callAppDomainTask = Task.Factory.StartNew(() =>
             {
-                CallMyComputerDomainProcessSheet(xlsFile, updateDataModel, sheetName, rowNumberHeader, rowNumberUpdate);
+                CallAppDomainProcessSheet(xlsFile, updateDataModel, sheetName, rowNumberHeader, rowNumberUpdate);
             }, CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Default))
             {
-                UpdateProgress(progress, streamProcessor, callMyComputerDomainTask);
+                UpdateProgress(progress, streamProcessor, callAppDomainTask);
             }
         }
 
@@ -146,12 +146,12 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
         public void ClearRowInXLSFileSheet(string xlsFile, string sheetName, int rowNumberHeader,
                                            int rowNumberToClear, PowerShellMessageStreamProcessor streamProcessor, ProgressIndicator progress = null)
         {
-            using (var callMyComputerDomainTask = Task.Factory.StartNew(() =>
+            using (var callAppDomainTask = Task.Factory.StartNew(() =>
             {
-                CallMyComputerDomainClearRowInSheet(xlsFile, sheetName, rowNumberHeader, rowNumberToClear);
+                CallAppDomainClearRowInSheet(xlsFile, sheetName, rowNumberHeader, rowNumberToClear);
             }, CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Default))
             {
-                UpdateProgress(progress, streamProcessor, callMyComputerDomainTask);
+                UpdateProgress(progress, streamProcessor, callAppDomainTask);
             }
         }
     }

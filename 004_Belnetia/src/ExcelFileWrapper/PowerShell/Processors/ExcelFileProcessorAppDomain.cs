@@ -134,9 +134,8 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
             WriteVerbose($"{MethodBase.GetCurrentMethod().Name} completed for sheetname \"{sheetName}\".");
         }
 
-        private void ProcessSheetInXLSFile(ExcelHelper xlsHelper, object updateDataModel, string sheetName, int rowNumberHeader, int rowNumberUpdate)
+        private void ProcessSheetInXLSFile(ExcelHelper excelHelper, object updateDataModel, string sheetName, int rowNumberHeader, int rowNumberUpdate)
         {
-            var excelHelper = xlsHelper;
             var worksheetEx = excelHelper.GetWorksheetEx(sheetName, true);
             if (worksheetEx == null)
             {
@@ -168,10 +167,10 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
                     }
                 }
 
-                foreach (var uriDataModelRow in ((IEnumerable)updateDataModel))
+                foreach (var dataModelRow in ((IEnumerable)updateDataModel))
                 {
                     // The post-increment means the first item goes to rowNumberUpdate itself.
-                    ProcessRowInXLSFile(excelHelper, uriDataModelRow, worksheetEx, rowNumberHeader, rowNumberUpdate + progressRowCount++);
+                    ProcessRowInXLSFile(excelHelper, dataModelRow, worksheetEx, rowNumberHeader, rowNumberUpdate + progressRowCount++);
 
                     if (colDataModel != null)
                     {
@@ -198,9 +197,8 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
             ExcelHelper.SaveWorksheet(worksheetEx);
         }
 
-        private void ProcessRowInXLSFile(ExcelHelper xlsHelper, object updateDataModel, WorksheetEx worksheetEx, int rowNumberHeader, int rowNumberUpdate)
+        private void ProcessRowInXLSFile(ExcelHelper excelHelper, object updateDataModel, WorksheetEx worksheetEx, int rowNumberHeader, int rowNumberUpdate)
         {
-            var excelHelper = xlsHelper;
             var columnNumberHeader = 0;
             string strCellValue;
 
@@ -220,9 +218,8 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
             } while (strCellValue != null);
         }
 
-        private static void ClearRowInXLSFileSheet(ExcelHelper xlsHelper, WorksheetEx worksheetEx, int rowNumberHeader, int rowNumberToClear)
+        private static void ClearRowInXLSFileSheet(ExcelHelper excelHelper, WorksheetEx worksheetEx, int rowNumberHeader, int rowNumberToClear)
         {
-            var excelHelper = xlsHelper;
             var columnNumberHeader = 0;
             string strCellValue;
             
@@ -246,12 +243,12 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Processors
             ExcelHelper.ClearCell(worksheetEx, cellLabelToClear, true);
         }
 
-        private void StoreUpdateModelProperty(ExcelHelper xlsHelper, object updateDataModel, WorksheetEx worksheetEx, string propertyName, int row, int column)
+        private void StoreUpdateModelProperty(ExcelHelper excelHelper, object updateDataModel, WorksheetEx worksheetEx, string propertyName, int row, int column)
         {
             var propertyValue = SearchProperty(propertyName, updateDataModel);
             if (propertyValue != null)
             {
-                xlsHelper.WriteIntoCell(worksheetEx, ExcelHelper.ConvertPosToColumnEncoding(column) + row.ToString(CultureInfo.InvariantCulture), propertyValue, true, false);
+                excelHelper.WriteIntoCell(worksheetEx, ExcelHelper.ConvertPosToColumnEncoding(column) + row.ToString(CultureInfo.InvariantCulture), propertyValue, true, false);
             }
         }
 

@@ -376,7 +376,7 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Wrappers {
                 position = (position / conversionBase) - 1;
             } while (position >= 0);
 
-            return new string(columnName.Reverse().ToArray()).ToString();
+            return new string(columnName.Reverse().ToArray());
         }
 
         private static Cell CreateNewCellInNewRow(WorksheetEx worksheetEx, string cellName, int rowIndex, bool saveWorksheet = false, bool useRowCache = true) {
@@ -632,12 +632,12 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Wrappers {
             var worksheetPart = (WorksheetPart) Spreadsheet.WorkbookPart.GetPartById(theSheet.Id);
 
             // Worksheet and row index cache
-            var theSheet2 = worksheetPart.Worksheet;
+            var worksheet = worksheetPart.Worksheet;
 
             // Each call builds a new cache from the current XML, so a cache must not be shared
             // with a WorksheetEx obtained before other edits.
-            return new WorksheetEx(CreateAndFillIndexCache(theSheet2)) {
-                Worksheet = theSheet2
+            return new WorksheetEx(CreateAndFillIndexCache(worksheet)) {
+                Worksheet = worksheet
             };
         }
         #endregion
