@@ -37,7 +37,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.SkyStatus
 			try
 			{
 				// Attempt serialization
-				object continuationToken = null;
+				string continuationToken = null;
 				// A cached result short-circuits the whole call, so no request is sent when the
 				// serialator already holds data.
 				if (GetDataAndWriteToPipelineTryFromSerialator<SDK.Client.SkyStatusReporting.Models.GetSiteEndpointsUsageDetailsResponse>())
@@ -60,7 +60,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.SkyStatus
 						KeyCode = KeyCode,
 						ReportType = ReportType,
 						EffectiveDate = EffectiveDate,
-						Continuation = (string)continuationToken
+						Continuation = continuationToken
 					};
 
 					response = SkyStatusReportingClient.GetSiteEndpointsUsageDetailsAsync(GetSkyStatusReportingSiteEndpointsUsageDetailsRequest, StopCmdletProcessing.Token).Result;

@@ -124,7 +124,7 @@ namespace Belnetia.UnityAPI.PowerShell.Helpers
         public static string GetAssemblyVersionString()
         {
             // First() throws if the assembly has no file version attribute.
-            return Assembly.GetExecutingAssembly().GetCustomAttributes<AssemblyFileVersionAttribute>().First().Version.ToString(CultureInfo.InvariantCulture);
+            return Assembly.GetExecutingAssembly().GetCustomAttributes<AssemblyFileVersionAttribute>().First().Version;
         }
 
         /// <summary>
