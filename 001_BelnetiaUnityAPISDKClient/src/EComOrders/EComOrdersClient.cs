@@ -32,8 +32,7 @@ namespace Belnetia.UnityAPI.SDK.Client.EComOrders
 
 			// The flag passed as true is forwarded unchanged to the SDK client.
 			// ConfigureAwait(false) avoids resuming on the caller's context.
-			var response = await SDKClient.ExecuteGetRequestAsync<GetOrdersResponse>(requestUri, true, cancellationToken).ConfigureAwait(false);
-			return response;
+			return await SDKClient.ExecuteGetRequestAsync<GetOrdersResponse>(requestUri, true, cancellationToken).ConfigureAwait(false);
 		}
 	}
 }

@@ -32,9 +32,7 @@ namespace Belnetia.UnityAPI.SDK.Client.NotificationsSubscriptions
 
             // Every call in this client passes true at this position. Keep new calls consistent
             // with that unless the base client's meaning for it is checked.
-            var response = await SDKClient.ExecuteGetRequestAsync<GetEventTypesResponse>(uri, true, cancellationToken).ConfigureAwait(false);
-
-            return response;
+            return await SDKClient.ExecuteGetRequestAsync<GetEventTypesResponse>(uri, true, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -53,9 +51,7 @@ namespace Belnetia.UnityAPI.SDK.Client.NotificationsSubscriptions
             var uri = new UnityAPIRequestUri($"api/notifications/subscriptions");
 
             // The whole list comes back in one response. This method takes no paging parameters.
-            var response = await SDKClient.ExecuteGetRequestAsync<GetSubscriptionsResponse>(uri, true, cancellationToken).ConfigureAwait(false);
-
-            return response;
+            return await SDKClient.ExecuteGetRequestAsync<GetSubscriptionsResponse>(uri, true, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -86,9 +82,7 @@ namespace Belnetia.UnityAPI.SDK.Client.NotificationsSubscriptions
 
             // The request object is serialized as the POST body. Every public settable member of
             // CreateSubscriptionRequest, including a null Webhook, goes through the serializer.
-            var response = await SDKClient.ExecutePostRequestAsync<CreateSubscriptionRequest, CreateSubscriptionResponse>(uri, request, true, cancellationToken).ConfigureAwait(false);
-
-            return response;
+            return await SDKClient.ExecutePostRequestAsync<CreateSubscriptionRequest, CreateSubscriptionResponse>(uri, request, true, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -120,9 +114,7 @@ namespace Belnetia.UnityAPI.SDK.Client.NotificationsSubscriptions
             var uri = new UnityAPIRequestUri($"api/notifications/subscriptions/{{subscriptionId}}".Replace("{subscriptionId}", request.SubscriptionId ?? ""));
 
             // The id travels only in the path. GET sends no body.
-            var response = await SDKClient.ExecuteGetRequestAsync<GetSubscriptionResponse>(uri, true, cancellationToken).ConfigureAwait(false);
-
-            return response;
+            return await SDKClient.ExecuteGetRequestAsync<GetSubscriptionResponse>(uri, true, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -154,9 +146,7 @@ namespace Belnetia.UnityAPI.SDK.Client.NotificationsSubscriptions
 
             // The whole request, SubscriptionId included, is sent as the PUT body, so the id
             // appears both in the path and in the payload.
-            var response = await SDKClient.ExecutePutRequestAsync<EditSubscriptionRequest, EditSubscriptionResponse>(uri, request, true, cancellationToken).ConfigureAwait(false);
-
-            return response;
+            return await SDKClient.ExecutePutRequestAsync<EditSubscriptionRequest, EditSubscriptionResponse>(uri, request, true, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -185,9 +175,7 @@ namespace Belnetia.UnityAPI.SDK.Client.NotificationsSubscriptions
             var uri = new UnityAPIRequestUri($"api/notifications/subscriptions/{{subscriptionId}}".Replace("{subscriptionId}", request.SubscriptionId ?? ""));
 
             // DELETE carries no body. The request object supplies only the path segment.
-            var response = await SDKClient.ExecuteDeleteRequestAsync<DeleteSubscriptionResponse>(uri, true, cancellationToken).ConfigureAwait(false);
-
-            return response;
+            return await SDKClient.ExecuteDeleteRequestAsync<DeleteSubscriptionResponse>(uri, true, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -218,9 +206,7 @@ namespace Belnetia.UnityAPI.SDK.Client.NotificationsSubscriptions
             uri.AddParameterUrlEncoded("position", request.Position);
             // A single call returns one batch. To read more, callers repeat the call with
             // NextPosition while MoreAvailable is true.
-            var response = await SDKClient.ExecuteGetRequestAsync<FetchNotificationsResponse>(uri, true, cancellationToken).ConfigureAwait(false);
-
-            return response;
+            return await SDKClient.ExecuteGetRequestAsync<FetchNotificationsResponse>(uri, true, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -249,9 +235,7 @@ namespace Belnetia.UnityAPI.SDK.Client.NotificationsSubscriptions
 
             // The request, including PositionType and StartDate, is serialized as the POST body.
             // The returned Position string is meant to be passed to FetchNotificationsAsync.
-            var response = await SDKClient.ExecutePostRequestAsync<CreatePositionRequest, CreatePositionResponse>(uri, request, true, cancellationToken).ConfigureAwait(false);
-
-            return response;
+            return await SDKClient.ExecutePostRequestAsync<CreatePositionRequest, CreatePositionResponse>(uri, request, true, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -280,9 +264,7 @@ namespace Belnetia.UnityAPI.SDK.Client.NotificationsSubscriptions
 
             // The request is still posted as a body even though its only member is already in the
             // path.
-            var response = await SDKClient.ExecutePostRequestAsync<SuspendWebhookRequest, SuspendWebhookResponse>(uri, request, true, cancellationToken).ConfigureAwait(false);
-
-            return response;
+            return await SDKClient.ExecutePostRequestAsync<SuspendWebhookRequest, SuspendWebhookResponse>(uri, request, true, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -311,9 +293,7 @@ namespace Belnetia.UnityAPI.SDK.Client.NotificationsSubscriptions
 
             // As with suspend, the request is posted as a body even though the id is also in the
             // path.
-            var response = await SDKClient.ExecutePostRequestAsync<ResumeWebhookRequest, ResumeWebhookResponse>(uri, request, true, cancellationToken).ConfigureAwait(false);
-
-            return response;
+            return await SDKClient.ExecutePostRequestAsync<ResumeWebhookRequest, ResumeWebhookResponse>(uri, request, true, cancellationToken).ConfigureAwait(false);
         }
     }
 }

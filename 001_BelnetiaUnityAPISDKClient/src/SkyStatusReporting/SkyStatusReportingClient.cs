@@ -32,19 +32,19 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusReporting
       const string route = "api/status/reporting/gsm/{gsmKey}";
       // The key is substituted into the path as it stands, with no URL encoding. For example,
       // GsmKey "ABC" gives "api/status/reporting/gsm/ABC".
-      var path = route.Replace("{gsmKey}", request.GsmKey as string ?? "");
+      var path = route.Replace("{gsmKey}", request.GsmKey ?? "");
       var requestUri = new UnityAPIRequestUri(path);
       // Null, empty and whitespace-only report types are all left off the query, so the server
       // sees no reportType parameter at all.
       if (!string.IsNullOrWhiteSpace(request.ReportType))
       {
-        requestUri.AddParameterUrlEncoded("reportType", request.ReportType as object);
+        requestUri.AddParameterUrlEncoded("reportType", request.ReportType);
       }
       // The date is passed as a boxed DateTime, and how it is formatted is left to
       // AddParameterUrlEncoded.
       if (request.EffectiveDate != null)
       {
-        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate as object);
+        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate);
       }
 
       // ConfigureAwait(false) keeps the continuation off the caller's synchronization context, so
@@ -62,15 +62,15 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusReporting
       request.ValidateModel();
 
       const string route = "api/status/reporting/gsm/{gsmKey}/sites";
-      var path = route.Replace("{gsmKey}", request.GsmKey as string ?? "");
+      var path = route.Replace("{gsmKey}", request.GsmKey ?? "");
       var requestUri = new UnityAPIRequestUri(path);
       if (!string.IsNullOrWhiteSpace(request.ReportType))
       {
-        requestUri.AddParameterUrlEncoded("reportType", request.ReportType as object);
+        requestUri.AddParameterUrlEncoded("reportType", request.ReportType);
       }
       if (request.EffectiveDate != null)
       {
-        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate as object);
+        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate);
       }
 
       return await SDKClient.ExecuteGetRequestAsync<GetSitesEndpointsUsageSummaryResponse>(requestUri, true, cancellationToken).ConfigureAwait(false);
@@ -88,15 +88,15 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusReporting
       const string route = "api/status/reporting/gsm/{gsmKey}/sites/{keyCode}";
       // GsmKey is substituted first and KeyCode second, each replacing its own placeholder. A key
       // that itself contained "{keyCode}" would be replaced again by the second call.
-      var path = route.Replace("{gsmKey}", request.GsmKey as string ?? "").Replace("{keyCode}", request.KeyCode as string ?? "");
+      var path = route.Replace("{gsmKey}", request.GsmKey ?? "").Replace("{keyCode}", request.KeyCode ?? "");
       var requestUri = new UnityAPIRequestUri(path);
       if (!string.IsNullOrWhiteSpace(request.ReportType))
       {
-        requestUri.AddParameterUrlEncoded("reportType", request.ReportType as object);
+        requestUri.AddParameterUrlEncoded("reportType", request.ReportType);
       }
       if (request.EffectiveDate != null)
       {
-        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate as object);
+        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate);
       }
 
       return await SDKClient.ExecuteGetRequestAsync<GetSiteEndpointsUsageSummaryResponse>(requestUri, true, cancellationToken).ConfigureAwait(false);
@@ -112,21 +112,21 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusReporting
       request.ValidateModel();
 
       const string route = "api/status/reporting/gsm/{gsmKey}/endpoints";
-      var path = route.Replace("{gsmKey}", request.GsmKey as string ?? "");
+      var path = route.Replace("{gsmKey}", request.GsmKey ?? "");
       var requestUri = new UnityAPIRequestUri(path);
       if (!string.IsNullOrWhiteSpace(request.ReportType))
       {
-        requestUri.AddParameterUrlEncoded("reportType", request.ReportType as object);
+        requestUri.AddParameterUrlEncoded("reportType", request.ReportType);
       }
       if (request.EffectiveDate != null)
       {
-        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate as object);
+        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate);
       }
       // Leave Continuation empty to get the first page. To get the next page, set it to the
       // ContinuationToken from the previous response's ReportInfo.
       if (!string.IsNullOrWhiteSpace(request.Continuation))
       {
-        requestUri.AddParameterUrlEncoded("continuation", request.Continuation as object);
+        requestUri.AddParameterUrlEncoded("continuation", request.Continuation);
       }
 
       return await SDKClient.ExecuteGetRequestAsync<GetGsmEndpointsUsageDetailsResponse>(requestUri, true, cancellationToken).ConfigureAwait(false);
@@ -142,19 +142,19 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusReporting
       request.ValidateModel();
 
       const string route = "api/status/reporting/gsm/{gsmKey}/sites/{keyCode}/endpoints";
-      var path = route.Replace("{gsmKey}", request.GsmKey as string ?? "").Replace("{keyCode}", request.KeyCode as string ?? "");
+      var path = route.Replace("{gsmKey}", request.GsmKey ?? "").Replace("{keyCode}", request.KeyCode ?? "");
       var requestUri = new UnityAPIRequestUri(path);
       if (!string.IsNullOrWhiteSpace(request.ReportType))
       {
-        requestUri.AddParameterUrlEncoded("reportType", request.ReportType as object);
+        requestUri.AddParameterUrlEncoded("reportType", request.ReportType);
       }
       if (request.EffectiveDate != null)
       {
-        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate as object);
+        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate);
       }
       if (!string.IsNullOrWhiteSpace(request.Continuation))
       {
-        requestUri.AddParameterUrlEncoded("continuation", request.Continuation as object);
+        requestUri.AddParameterUrlEncoded("continuation", request.Continuation);
       }
 
       return await SDKClient.ExecuteGetRequestAsync<GetSiteEndpointsUsageDetailsResponse>(requestUri, true, cancellationToken).ConfigureAwait(false);
@@ -170,15 +170,15 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusReporting
       request.ValidateModel();
 
       const string route = "api/status/reporting/gsm/{gsmKey}/dnsp";
-      var path = route.Replace("{gsmKey}", request.GsmKey as string ?? "");
+      var path = route.Replace("{gsmKey}", request.GsmKey ?? "");
       var requestUri = new UnityAPIRequestUri(path);
       if (!string.IsNullOrWhiteSpace(request.ReportType))
       {
-        requestUri.AddParameterUrlEncoded("reportType", request.ReportType as object);
+        requestUri.AddParameterUrlEncoded("reportType", request.ReportType);
       }
       if (request.EffectiveDate != null)
       {
-        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate as object);
+        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate);
       }
 
       return await SDKClient.ExecuteGetRequestAsync<GetGsmDnspUsageSummaryResponse>(requestUri, true, cancellationToken).ConfigureAwait(false);
@@ -196,15 +196,15 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusReporting
       // The literal "dnsp" segment follows "sites", unlike the per-site route, which has
       // "sites/{keyCode}/dnsp".
       const string route = "api/status/reporting/gsm/{gsmKey}/sites/dnsp";
-      var path = route.Replace("{gsmKey}", request.GsmKey as string ?? "");
+      var path = route.Replace("{gsmKey}", request.GsmKey ?? "");
       var requestUri = new UnityAPIRequestUri(path);
       if (!string.IsNullOrWhiteSpace(request.ReportType))
       {
-        requestUri.AddParameterUrlEncoded("reportType", request.ReportType as object);
+        requestUri.AddParameterUrlEncoded("reportType", request.ReportType);
       }
       if (request.EffectiveDate != null)
       {
-        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate as object);
+        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate);
       }
 
       return await SDKClient.ExecuteGetRequestAsync<GetSitesDnspUsageSummaryResponse>(requestUri, true, cancellationToken).ConfigureAwait(false);
@@ -220,15 +220,15 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusReporting
       request.ValidateModel();
       
       const string route = "api/status/reporting/gsm/{gsmKey}/sites/{keyCode}/dnsp";
-      var path = route.Replace("{gsmKey}", request.GsmKey as string ?? "").Replace("{keyCode}", request.KeyCode as string ?? "");      
+      var path = route.Replace("{gsmKey}", request.GsmKey ?? "").Replace("{keyCode}", request.KeyCode ?? "");      
       var requestUri = new UnityAPIRequestUri(path);
       if (!string.IsNullOrWhiteSpace(request.ReportType))
       {
-        requestUri.AddParameterUrlEncoded("reportType", request.ReportType as object);
+        requestUri.AddParameterUrlEncoded("reportType", request.ReportType);
       }
       if (request.EffectiveDate != null)
       {
-        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate as object);
+        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate);
       }
 
       return await SDKClient.ExecuteGetRequestAsync<GetSiteDnspUsageSummaryResponse>(requestUri, true, cancellationToken).ConfigureAwait(false);
@@ -244,15 +244,15 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusReporting
       request.ValidateModel();
 
       const string route = "api/status/reporting/gsm/{gsmKey}/wsat";
-      var path = route.Replace("{gsmKey}", request.GsmKey as string ?? "");
+      var path = route.Replace("{gsmKey}", request.GsmKey ?? "");
       var requestUri = new UnityAPIRequestUri(path);
       if (!string.IsNullOrWhiteSpace(request.ReportType))
       {
-        requestUri.AddParameterUrlEncoded("reportType", request.ReportType as object);
+        requestUri.AddParameterUrlEncoded("reportType", request.ReportType);
       }
       if (request.EffectiveDate != null)
       {
-        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate as object);
+        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate);
       }
 
       return await SDKClient.ExecuteGetRequestAsync<GetGsmWsatUsageSummaryResponse>(requestUri, true, cancellationToken).ConfigureAwait(false);
@@ -269,15 +269,15 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusReporting
 
       // The all-sites WSAT route has a fixed "wsat" after "sites" and takes no KeyCode.
       const string route = "api/status/reporting/gsm/{gsmKey}/sites/wsat";
-      var path = route.Replace("{gsmKey}", request.GsmKey as string ?? "");
+      var path = route.Replace("{gsmKey}", request.GsmKey ?? "");
       var requestUri = new UnityAPIRequestUri(path);
       if (!string.IsNullOrWhiteSpace(request.ReportType))
       {
-        requestUri.AddParameterUrlEncoded("reportType", request.ReportType as object);
+        requestUri.AddParameterUrlEncoded("reportType", request.ReportType);
       }
       if (request.EffectiveDate != null)
       {
-        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate as object);
+        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate);
       }
 
       return await SDKClient.ExecuteGetRequestAsync<GetSitesWsatUsageSummaryResponse>(requestUri, true, cancellationToken).ConfigureAwait(false);
@@ -293,15 +293,15 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusReporting
       request.ValidateModel();
 
       const string route = "api/status/reporting/gsm/{gsmKey}/sites/{keyCode}/wsat";
-      var path = route.Replace("{gsmKey}", request.GsmKey as string ?? "").Replace("{keyCode}", request.KeyCode as string ?? "");
+      var path = route.Replace("{gsmKey}", request.GsmKey ?? "").Replace("{keyCode}", request.KeyCode ?? "");
       var requestUri = new UnityAPIRequestUri(path);
       if (!string.IsNullOrWhiteSpace(request.ReportType))
       {
-        requestUri.AddParameterUrlEncoded("reportType", request.ReportType as object);
+        requestUri.AddParameterUrlEncoded("reportType", request.ReportType);
       }
       if (request.EffectiveDate != null)
       {
-        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate as object);
+        requestUri.AddParameterUrlEncoded("effectiveDate", request.EffectiveDate);
       }
 
       return await SDKClient.ExecuteGetRequestAsync<GetSiteWsatUsageSummaryResponse>(requestUri, true, cancellationToken).ConfigureAwait(false);

@@ -54,8 +54,7 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusSite
             }
 
             // Sent with the bearer token, like the site endpoints call.
-            var response = await SDKClient.ExecuteGetRequestAsync<GetSiteDnspEndpointsStatusResponse>(unityRequestUri, needToken: true, cancellationToken: cancellationToken).ConfigureAwait(false);
-            return response;
+            return await SDKClient.ExecuteGetRequestAsync<GetSiteDnspEndpointsStatusResponse>(unityRequestUri, needToken: true, cancellationToken: cancellationToken).ConfigureAwait(false);
         }
     }
 }

@@ -70,8 +70,7 @@ namespace Belnetia.UnityAPI.SDK.Client.SkyStatusSite
 
             // Every call in this client sends the bearer token; ConfigureAwait(false) avoids
             // resuming on the caller's context.
-            var response = await SDKClient.ExecuteGetRequestAsync<GetSiteEndpointsStatusResponse>(unityRequestUri, needToken: true, cancellationToken: cancellationToken).ConfigureAwait(false);
-            return response;
+            return await SDKClient.ExecuteGetRequestAsync<GetSiteEndpointsStatusResponse>(unityRequestUri, needToken: true, cancellationToken: cancellationToken).ConfigureAwait(false);
         }
     }
 }
