@@ -43,7 +43,7 @@ namespace GarsaTec.Application.Service
 
         private void LoadPreviousGeneratedResults()
         {
-            var folder = GetRunsFileNameAndPath();
+            var folder = GetRunsFolderPath();
             // A missing runs folder leaves the previous cached list unchanged instead of clearing
             // it.
             if (!Directory.Exists(folder))
@@ -122,7 +122,7 @@ namespace GarsaTec.Application.Service
             }
         }
 
-        protected static string GetRunsFileNameAndPath()
+        protected static string GetRunsFolderPath()
         {
             return Path.Combine(GlobalHelpers.SettingsAndResultsDirectoryOfReportingTool, "Runs");
         }

@@ -29,19 +29,19 @@ namespace GarsaTec.Application.Service
                 return;
             }
 
-            if (!Directory.Exists(GetTemplatesFileNameAndPath()))
+            if (!Directory.Exists(GetTemplatesFolderPath()))
             {
                 // With no templates folder the settings are still synchronised against the empty
                 // list, so every saved template entry is dropped.
                 SaveTemplateManifests();
-                Logger.LogString("TemplateReadingService: LoadSettings failed. Reason: " + GetTemplatesFileNameAndPath() + " folder does not exist!");
+                Logger.LogString("TemplateReadingService: LoadSettings failed. Reason: " + GetTemplatesFolderPath() + " folder does not exist!");
                 return;
             }
 
             var templateManifests = new List<TemplateManifestModel>();
             try
             {
-                var directories = Directory.GetDirectories(GetTemplatesFileNameAndPath());
+                var directories = Directory.GetDirectories(GetTemplatesFolderPath());
                 for (int i = 0; i < directories.Length; i++)
                 {
                     // Subfolders without a manifest are skipped silently; only unreadable or empty
@@ -154,7 +154,7 @@ namespace GarsaTec.Application.Service
         }
 
         protected static string GetSettingsBelnetiaFolderName() => "GarsaTec";
-        protected static string GetTemplatesFileNameAndPath() => Path.Combine(GlobalHelpers.DirectoryOfReportingTool, "Templates");
+        protected static string GetTemplatesFolderPath() => Path.Combine(GlobalHelpers.DirectoryOfReportingTool, "Templates");
 
         /// <summary>
         /// Sums the byte length of every file in the folder and all its subfolders; an empty folder

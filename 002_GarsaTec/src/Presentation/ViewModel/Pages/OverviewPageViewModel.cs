@@ -474,8 +474,8 @@ namespace GarsaTec.Presentation.ViewModel.Pages
                     : Math.Min(int.Parse(_scheduledReportDay), DateTime.DaysInMonth(nowDateTime.Year, nowDateTime.Month)));
             // The parsed date part is discarded; only the time of day is used, for example "09:30
             // PM" becomes 21:30.
-            DateTime firstDayOfMonth = DateTime.ParseExact(_scheduledReportTime, "hh:mm tt", CultureInfo.InvariantCulture);
-            TimeSpan time = firstDayOfMonth.TimeOfDay;
+            DateTime reportTime = DateTime.ParseExact(_scheduledReportTime, "hh:mm tt", CultureInfo.InvariantCulture);
+            TimeSpan time = reportTime.TimeOfDay;
             tempDate = tempDate.Date + time;
 
             // Once the date has passed it moves one month forward. AddMonths clamps the day, so

@@ -502,15 +502,15 @@ namespace GarsaTec.Presentation.ViewModel.Pages
             {        
                 // Each assignment raises the item's PropertyChanged. When checking,
                 // OnTemplateEnabled therefore runs once per item.
-                foreach (var templateModelType in FullItemList)
+                foreach (var template in FullItemList)
                 {
                     if (isChecked)
                     {
-                        templateModelType.Enabled = true;      
+                        template.Enabled = true;      
                     }
                     else
                     {
-                        templateModelType.Enabled = false;                        
+                        template.Enabled = false;                        
                     } 
                 }//end for
 
