@@ -54,11 +54,11 @@ namespace GarsaTec.Application.Model
         public bool ShowWelcomePage { get; set; } = true;
 
         /// <summary>
-        /// These defaults match MAINWINDOW_DEFAULT_HEIGHT and MAINWINDOW_DEFAULT_WIDTH in
-        /// GlobalConstants and should be kept in step with them.
+        /// These defaults are MAINWINDOW_DEFAULT_HEIGHT and MAINWINDOW_DEFAULT_WIDTH in
+        /// GlobalConstants.
         /// </summary>
-        public double WindowHeight { get; set; } = 704;
-        public double WindowWidth { get; set; } = 945;
+        public double WindowHeight { get; set; } = GlobalConstants.MAINWINDOW_DEFAULT_HEIGHT;
+        public double WindowWidth { get; set; } = GlobalConstants.MAINWINDOW_DEFAULT_WIDTH;
         /// <summary>
         /// Base address for the auth service; unlike the API constants in GlobalConstants, it is
         /// stored per user and can be changed in the settings.

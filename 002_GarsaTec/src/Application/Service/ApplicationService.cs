@@ -192,7 +192,7 @@ namespace GarsaTec.Application.Service
             var outputService = ApplicationService.OutputService;
 
             //2. Start the task timer
-            _taskTimer = new System.Timers.Timer(10000);
+            _taskTimer = new System.Timers.Timer(GlobalConstants.RECURRENCE_TIMER_INTERVAL);
             _taskTimer.Elapsed += OnTaskTimedEvent;
             _taskTimer.Enabled = true;
 

@@ -310,9 +310,8 @@ namespace GarsaTec.Application.Service
             // Invariant culture keeps the separators fixed whatever the user's locale. "K" writes
             // the offset for Local times (e.g. "+02:00"), "Z" for Utc, and nothing for
             // Unspecified.
-            var taskDefinitionXml = taskDefinitioRawXml.Replace(XML_REPLACEMENT_STARTBOUNDARY,
+            return taskDefinitioRawXml.Replace(XML_REPLACEMENT_STARTBOUNDARY,
 				startBoundary.ToString("yyyy-MM-ddTHH:mm:ssK", System.Globalization.CultureInfo.InvariantCulture));
-			return taskDefinitionXml;
 		}
 
 		protected static string GetTaskDefinitionXml_Recurring(DayOfMonth dayOfMonth, string execCommand, string execArguments, string execWorkingDirectory, DateTime startBoundary)
@@ -483,8 +482,6 @@ namespace GarsaTec.Application.Service
         /// </summary>
         public TaskInformation GetTaskInfo(bool recurring)
         {
-			TaskInformation ti;
-
 			dynamic t = (recurring ? GetTask_Recurring() : GetTask_AdHoc());
 			if (t == null)
             {
@@ -493,7 +490,7 @@ namespace GarsaTec.Application.Service
 
 			try
 			{
-				ti = new TaskInformation
+				return new TaskInformation
 				{
 					TaskName = t.Name,
 					TaskState = (TaskState)Enum.Parse(typeof(TaskState), Convert.ToInt32(t.State).ToString()),
@@ -503,7 +500,6 @@ namespace GarsaTec.Application.Service
 					NextRunTime = t.NextRunTime,
 					NumberOfMissedRuns = t.NumberOfMissedRuns
 				};
-				return ti;
 			}
 			catch (FileNotFoundException)
 			{

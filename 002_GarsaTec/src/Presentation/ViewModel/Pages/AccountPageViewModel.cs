@@ -540,11 +540,6 @@ namespace GarsaTec.Presentation.ViewModel.Pages
         /// </summary>
         protected void ExecuteLoginLogoutCommand()
         {
-            lock (_lock)
-            {
-                var currentButtonText = this.LoginLogoutButtonText;
-            }
-
             if (this.IsLoginLogoutButtonSetToLogin)
             {
                 lock (_lock)
@@ -675,8 +670,8 @@ namespace GarsaTec.Presentation.ViewModel.Pages
             // is replaced only after a successful GSM fetch. A failed attempt leaves the previous
             // service in place.
             var tempUnityAPIService = ApplicationService.CreateUnityAPIServiceObject(this._userName, this._encryptedPassword, this._clientId, this._encryptedClientSecret, this._gsmKeyCode, setCredentialsNotifications);
-            var connectSuccess = await tempUnityAPIService.GetGSMDataAsync();
-            if (connectSuccess.taskCompletion.IsSuccessfullyCompleted)
+            var gsmDataResults = await tempUnityAPIService.GetGSMDataAsync();
+            if (gsmDataResults.taskCompletion.IsSuccessfullyCompleted)
             {
                 ApplicationService.UnityAPIService = tempUnityAPIService;
                 // The settings are saved only on success, so credentials that fail to connect are

@@ -295,7 +295,7 @@ namespace GarsaTec.Presentation.ViewModel.Pages
 
             // _lastUpdateCheckDone starts at DateTime.MinValue, so the first call always runs. The
             // timestamp is recorded when the check starts, not when it finishes.
-            if (DateTime.Now > lastUpdateCheckDone.AddSeconds(60))
+            if (DateTime.Now > lastUpdateCheckDone.AddSeconds(GlobalConstants.CHECK_APPVERSION_EVERY_X_SECONDS))
             {
                 // The check runs on a thread-pool thread, so the properties set in
                 // DetermineUptodateStatus raise their notifications from that thread.
@@ -367,12 +367,11 @@ namespace GarsaTec.Presentation.ViewModel.Pages
                     // * So, the delete & create is still the most reliable method.
                     TaskSchedulingService.DeleteTask_Recurring();
 
-                    string mainBinaryFolderPath = String.Format(GlobalHelpers.DirectoryOfReportingTool);
                     string launchApplicationPath = @"C:\Windows\System32\WindowsPowerShell\v1.0\powershell.exe";
                     // The script path is relative, so it resolves against the working directory
                     // set to the tool's folder.
                     string applicationParameters = @"-Command " + Path.Combine(".", "Main", "Scripts", "MainScript.ps1") + " -WriteToConsole:$true";
-                    string launchApplicationWorkingDirectory = mainBinaryFolderPath;
+                    string launchApplicationWorkingDirectory = GlobalHelpers.DirectoryOfReportingTool;
 
                     ApplicationService.SettingsRepository.ProcessApplicationSettings(applicationSettings =>
                     {
