@@ -90,7 +90,7 @@ namespace Belnetia.UnityAPI.SDK.Client
             try
             {
                 // This will work all in cases except when the exception is an "Internal Error" for Model or Mapping States
-                ErrorResponse = JsonMapper.ToObject<UnityAPIErrorResponse>(responseString);;
+                ErrorResponse = JsonMapper.ToObject<UnityAPIErrorResponse>(responseString);
 
             }
             catch (Exception ex)

@@ -38,7 +38,7 @@ namespace GarsaTec.Presentation.ViewModel
                 WindowWidth = applicationSettings.Overall.WindowWidth;
                 WindowState = applicationSettings.Overall.IsWindowMaximized ? WindowState.Maximized : WindowState.Normal;
 
-                userName = applicationSettings.Account.UserName;;
+                userName = applicationSettings.Account.UserName;
                 passwordEncypted = applicationSettings.Account.PasswordEncrypted;
                 clientId = applicationSettings.Account.ClientId;
                 clientSecretEncrypted = applicationSettings.Account.ClientSecretEncrypted;
