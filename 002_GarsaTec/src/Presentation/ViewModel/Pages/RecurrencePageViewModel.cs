@@ -28,7 +28,7 @@ namespace GarsaTec.Presentation.ViewModel.Pages
         /// <summary>
         /// The same command as the Settings page registers, so both pages leave one task definition.
         /// </summary>
-        private const string LAUNCH_APPLICATION_PATH = @"C:\Windows\System32\WindowsPowerShell\v1.0\powershell.exe";
+        internal const string LAUNCH_APPLICATION_PATH = @"C:\Windows\System32\WindowsPowerShell\v1.0\powershell.exe";
 
         #endregion
 
@@ -238,14 +238,19 @@ namespace GarsaTec.Presentation.ViewModel.Pages
         /// The report script, started from the tool's folder; hidden in silent mode, as the
         /// Settings page registers it. An ad-hoc run tells the script so with -AdHoc.
         /// </summary>
-        private static string GetApplicationParameters(bool adHoc)
+        internal static string GetApplicationParameters(bool adHoc)
         {
+            // The script path is relative, so it resolves against the working directory set to
+            // the tool's folder.
             string applicationParameters = @"-Command " + Path.Combine(".", "Main", "Scripts", "MainScript.ps1") + " -WriteToConsole:$true" + (adHoc ? " -AdHoc" : "");
 
             ApplicationService.SettingsRepository.ProcessApplicationSettings(applicationSettings =>
             {
                 if (applicationSettings.Settings.IsSilentModeEnabled)
                 {
+                    // The option is prepended because PowerShell treats everything after -Command
+                    // as part of the command. Placed after it, the option would be read as script
+                    // text.
                     applicationParameters = "-WindowStyle Hidden " + applicationParameters;
                 }
             });

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
 using GarsaTec.Application.Model;
@@ -367,23 +366,6 @@ namespace GarsaTec.Presentation.ViewModel.Pages
                     // * So, the delete & create is still the most reliable method.
                     TaskSchedulingService.DeleteTask_Recurring();
 
-                    string launchApplicationPath = @"C:\Windows\System32\WindowsPowerShell\v1.0\powershell.exe";
-                    // The script path is relative, so it resolves against the working directory
-                    // set to the tool's folder.
-                    string applicationParameters = @"-Command " + Path.Combine(".", "Main", "Scripts", "MainScript.ps1") + " -WriteToConsole:$true";
-                    string launchApplicationWorkingDirectory = GlobalHelpers.DirectoryOfReportingTool;
-
-                    ApplicationService.SettingsRepository.ProcessApplicationSettings(applicationSettings =>
-                    {
-                        if (applicationSettings.Settings.IsSilentModeEnabled == true)
-                        {
-                            // The option is prepended because PowerShell treats everything after
-                            // -Command as part of the command. Placed after it, the option would
-                            // be read as script text.
-                            applicationParameters = "-WindowStyle Hidden " + applicationParameters;
-                        }
-                    });
-
                     //Get reporting day/time
                     string scheduledReportingDay = null;
                     string scheduledReportingTime = null;
@@ -418,9 +400,9 @@ namespace GarsaTec.Presentation.ViewModel.Pages
                     //Register new
                     TaskSchedulingService.RegisterTask_Recurring(
                         TaskSchedulingService.StringToDayOfMonthEnum(scheduledReportingDay, "the last day"),
-                        launchApplicationPath,
-                        applicationParameters,
-                        launchApplicationWorkingDirectory,
+                        RecurrencePageViewModel.LAUNCH_APPLICATION_PATH,
+                        RecurrencePageViewModel.GetApplicationParameters(false),
+                        GlobalHelpers.DirectoryOfReportingTool,
                         taskRunTime);
                 }
             }
