@@ -1,6 +1,8 @@
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
+using Belnetia.ExcelFileWrapper.PowerShell.Wrappers;
 using Belnetia.UnityAPI.SDK.Client.ConsoleGsm.Models;
+using Belnetia.UnityAPI.SDK.Client.EComOrders.Models;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -192,6 +194,35 @@ Set-ExcelFileSheet -ExcelFile $file -SheetName 'Parameters' -RowNumberHeader 1 -
             var cells = ReadSheet("S");
             Assert.Equal("3", cells["A2"].Text);
             Assert.False(cells.ContainsKey("A3"));
+        }
+
+        [Fact]
+        public void SetExcelFileSheet_FractionUnderACommaCulture_IsStoredWithAPoint()
+        {
+            var item = JsonMapper.ToObject<GetOrdersResponseOrderItem>(@"{""UnitPrice"":2.5}");
+            MakeWorkbook(false, ("S", Cells("A1", "UnitPrice")));
+
+            Run("[cultureinfo]::CurrentCulture = 'de-DE'; Set-ExcelFileSheet -ExcelFile $file -SheetName 'S' -RowNumberHeader 1 -RowNumberUpdate 2 -Data $item",
+                out _, ("file", _file), ("item", item));
+
+            Assert.Equal(("n", "2.5"), (ReadSheet("S")["A2"].Type, ReadSheet("S")["A2"].Text));
+        }
+
+        [Fact]
+        public void ExcelHelper_ReadsAnUntypedNumber_AndFindsCellsAfterAClearWithoutTheRowCache()
+        {
+            MakeWorkbook(false, ("S", Cells("A1", "a", "C1", "c")));
+            using var helper = new ExcelHelper(_file);
+            var sheet = helper.GetWorksheetEx("S");
+
+            // a number as spreadsheet programs store it: no type attribute
+            ExcelHelper.GetCell(sheet, "B1").CellValue = new CellValue("7");
+            ExcelHelper.ReadCell(sheet, "B1", out long? number);
+            Assert.Equal(7L, number);
+
+            ExcelHelper.ClearCell(sheet, "A1", false);
+            Assert.Equal("C1", ExcelHelper.GetCell(sheet, "C1", false, false).CellReference.Value);
+            Assert.Equal("C1", ExcelHelper.GetCell(sheet, "C1", false).CellReference.Value);
         }
 
         [Fact]

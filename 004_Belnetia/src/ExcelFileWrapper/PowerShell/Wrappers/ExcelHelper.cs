@@ -582,11 +582,11 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Wrappers {
                 if (createIfCellDoesNotExist == false) return null;
 
                 // Create cell in new row
-                return CreateNewCellInNewRow(worksheetEx, cellName, rowIndex);
+                return CreateNewCellInNewRow(worksheetEx, cellName, rowIndex, false, useRowCache);
             }
 
             // Row exists but we need to check if cell exists. Create cell if not.
-            return GetCellInExistingRow(worksheetEx, row, cellName, createIfCellDoesNotExist, false, true);
+            return GetCellInExistingRow(worksheetEx, row, cellName, createIfCellDoesNotExist, false, useRowCache);
         }
 
         public static void ClearCell(WorksheetEx worksheetEx, string cellName, bool useRowCache = true) {
@@ -605,7 +605,7 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Wrappers {
             // positions would point at the wrong cell.
             cell.Remove();
 
-            if (useRowCache) RemoveColumnFromIndexCache(worksheetEx, rowIndex, columnIndex);
+            RemoveColumnFromIndexCache(worksheetEx, rowIndex, columnIndex);
         }
 
         #endregion
@@ -674,10 +674,10 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Wrappers {
                 cell.CellValue = new CellValue(Convert.ToInt64(objectToWrite, CultureInfo.CurrentCulture).ToString(CultureInfo.CurrentCulture));
                 cell.DataType = new EnumValue<CellValues>(CellValues.Number);
             } else if (objectToWrite is float || objectToWrite is double) {
-                cell.CellValue = new CellValue(Convert.ToDouble(objectToWrite, CultureInfo.CurrentCulture).ToString(CultureInfo.CurrentCulture));
+                cell.CellValue = new CellValue(Convert.ToDouble(objectToWrite, CultureInfo.CurrentCulture).ToString(CultureInfo.InvariantCulture));
                 cell.DataType = new EnumValue<CellValues>(CellValues.Number);
             } else if (objectToWrite is decimal) {
-                cell.CellValue = new CellValue(((decimal) objectToWrite).ToString(CultureInfo.CurrentCulture));
+                cell.CellValue = new CellValue(((decimal) objectToWrite).ToString(CultureInfo.InvariantCulture));
                 cell.DataType = new EnumValue<CellValues>(CellValues.Number);
             } else if (objectToWrite is bool) {
                 // Booleans are stored as "1" or "0", and ReadCell treats only "1" as true.
@@ -794,11 +794,11 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Wrappers {
 
             if (cell == null) {
                 value = null;
-            } else if (cell.DataType.Value != new EnumValue<CellValues>(CellValues.Number).Value) {
+            } else if (cell.DataType != null && cell.DataType.Value != new EnumValue<CellValues>(CellValues.Number).Value) {
                 value = null;
             } else {
-                // Only cells typed Number are read, and text with a fraction makes Convert.ToInt64
-                // throw.
+                // Only number cells (typed Number, or untyped) are read, and text with a fraction
+                // makes Convert.ToInt64 throw.
                 value = Convert.ToInt64(cell.CellValue.InnerText, CultureInfo.CurrentCulture);
             }
         }
@@ -808,7 +808,7 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Wrappers {
 
             if (cell == null) {
                 value = null;
-            } else if (cell.DataType.Value != new EnumValue<CellValues>(CellValues.Boolean).Value) {
+            } else if (cell.DataType == null || cell.DataType.Value != new EnumValue<CellValues>(CellValues.Boolean).Value) {
                 value = null;
             } else {
                 value = cell.CellValue.InnerText == "1" ? true : false;
@@ -820,7 +820,7 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Wrappers {
 
             if (cell == null) {
                 value = null;
-            } else if (cell.DataType.Value != new EnumValue<CellValues>(CellValues.Date).Value) {
+            } else if (cell.DataType == null || cell.DataType.Value != new EnumValue<CellValues>(CellValues.Date).Value) {
                 value = null;
             } else {
                 // Parsing uses the current culture, which must accept the sortable form written by
