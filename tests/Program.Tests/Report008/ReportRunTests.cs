@@ -124,9 +124,9 @@ namespace Program.Tests.Report008
             // Reported on the month's end ("last"): the month of the run.
             var thisMonth = DateTime.Today.AddDays(1 - DateTime.Today.Day);
             _server.Store($"api/console/gsm/{Gsm}/sites/s-1/endpoints@pageNr=1.json", "{\"TotalAvailable\":2,\"PageNr\":1,\"PageSize\":1,\"Endpoints\":[" +
-                "{\"HostName\":\"DESK-01\",\"GroupName\":\"Office\",\"FirstSeen\":\"" + thisMonth.ToString("s") + "\",\"InfectedNow\":true}]}");
+                "{\"HostName\":\"DESK-01\",\"GroupName\":\"Office\",\"FirstSeen\":\"" + thisMonth.ToString("s") + "\",\"InfectedNow\":2}]}");
             _server.Store($"api/console/gsm/{Gsm}/sites/s-1/endpoints@pageNr=2.json", "{\"TotalAvailable\":2,\"PageNr\":2,\"PageSize\":1,\"Endpoints\":[" +
-                "{\"HostName\":\"LAPTOP-02\",\"GroupName\":\"Field\",\"FirstSeen\":\"2020-01-02T03:04:05\"}]}");
+                "{\"HostName\":\"LAPTOP-02\",\"GroupName\":\"Field\",\"FirstSeen\":\"2020-01-02T03:04:05\",\"InfectedNow\":1}]}");
             _server.Store($"api/console/gsm/{Gsm}/sites/s-2/endpoints.json", "{\"TotalAvailable\":0,\"PageNr\":1,\"PageSize\":50,\"Endpoints\":[]}");
             MakeSettings(TestServer.Password, settings =>
             {
@@ -156,9 +156,9 @@ namespace Program.Tests.Report008
             Assert.Equal(new[] { Gsm, "SAEX-0001", "Harbour Dental" }, new[] { "A3", "B3", "C3" }.Select(c => Cell(harbour, "Parameters", c)));
             Assert.Equal(new[] { thisMonth.ToString("s"), thisMonth.AddMonths(1).AddSeconds(-1).ToString("s") }, new[] { "D3", "E3" }.Select(c => Cell(harbour, "Parameters", c)));
             Assert.Equal(thisMonth.ToString("MMMM yyyy", System.Globalization.CultureInfo.InvariantCulture), Cell(harbour, "Parameters", "F3"));
-            // Host, group, new in period, infected now: one row per endpoint of both pages.
-            Assert.Equal(new[] { "DESK-01", "Office", "1", "1" }, new[] { "A3", "C3", "I3", "J3" }.Select(c => Cell(harbour, "Endpoints", c)));
-            Assert.Equal(new[] { "LAPTOP-02", "Field", "0", "0" }, new[] { "A4", "C4", "I4", "J4" }.Select(c => Cell(harbour, "Endpoints", c)));
+            // Host, group, new in period, infection code (2 active, 1 none): one row per endpoint of both pages.
+            Assert.Equal(new[] { "DESK-01", "Office", "1", "2" }, new[] { "A3", "C3", "I3", "J3" }.Select(c => Cell(harbour, "Endpoints", c)));
+            Assert.Equal(new[] { "LAPTOP-02", "Field", "0", "1" }, new[] { "A4", "C4", "I4", "J4" }.Select(c => Cell(harbour, "Endpoints", c)));
             Assert.Null(Cell(harbour, "Endpoints", "A5"));
 
             // The customers with the BCC list; the site without customers to the BCC list; everything to the recipient.

@@ -30,7 +30,7 @@ namespace Belnetia.UnityAPI.SDK.Client.ConsoleGsm.Models
 		public string AgentVersion { get; private set; }
 		public string LicenseKey { get; private set; }
 		/// <summary>
-		/// Expired, VM, InfectedNow, Mac and Deactivated are non-nullable bools, so a missing value
+		/// Expired, VM, Mac and Deactivated are non-nullable bools, so a missing value
 		/// reads as false.
 		/// </summary>
 		public bool Expired { get; private set; }
@@ -44,9 +44,9 @@ namespace Belnetia.UnityAPI.SDK.Client.ConsoleGsm.Models
 		public string PolicyName { get; private set; }
 		public DateTime? LastInfected { get; private set; }
 		/// <summary>
-		/// InfectedNow is a bool even though the remarks above list numeric codes from 1 to 5.
+		/// InfectedNow holds one of the INFECTEDNOW codes listed in the remarks above.
 		/// </summary>
-		public bool InfectedNow { get; private set; }
+		public int? InfectedNow { get; private set; }
 		public int? NumUsers { get; private set; }
 		public int? MaxUsers { get; private set; }
 		public string InternalIP { get; private set; }

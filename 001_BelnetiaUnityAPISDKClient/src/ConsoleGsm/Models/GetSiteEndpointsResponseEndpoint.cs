@@ -43,9 +43,9 @@ namespace Belnetia.UnityAPI.SDK.Client.ConsoleGsm.Models
 		public string PolicyName { get; private set; }
 		public DateTime? LastInfected { get; private set; }
 		/// <summary>
-		/// InfectedNow is a bool here too, despite the numeric codes listed in the remarks above.
+		/// InfectedNow holds one of the INFECTEDNOW codes listed in the remarks above.
 		/// </summary>
-		public bool InfectedNow { get; private set; }
+		public int? InfectedNow { get; private set; }
 		public int? NumUsers { get; private set; }
 		public int? MaxUsers { get; private set; }
 		public string InternalIP { get; private set; }

@@ -36,7 +36,7 @@ namespace Belnetia.ExcelFileWrapper.PowerShell.Commands
         public string GroupId { get; set; }
         public string PolicyName { get; set; }
         public DateTime? LastInfected { get; set; }
-        public bool InfectedNow { get; set; }
+        public int? InfectedNow { get; set; }
         /// <summary>
         /// Null means the count is unknown, which differs from zero users.
         /// </summary>
