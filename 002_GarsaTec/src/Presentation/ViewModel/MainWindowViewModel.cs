@@ -78,10 +78,12 @@ namespace GarsaTec.Presentation.ViewModel
 
         public void UnityAPIServiceObjectChanged(object sender, EventArgs args)
         {
-            // Replaces the Sites page with a new instance so it picks up the new service object.
+            // Replaces the Sites page with a new instance so it picks up the new service object,
+            // and shows the new one if the old one was on screen.
             var sitesPage = (SitesPageViewModel)PageManager.GetPage("Sites");
             PageManager.RemovePage("Sites");
             PageManager.AddPage(new SitesPageViewModel());
+            if (PageManager.CurrentPage == sitesPage) PageManager.ShowPage("Sites");
         }
 
         // ======================================================================
