@@ -39,12 +39,14 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.SkyStatus
                 string continuationToken = null;
 
                 // Try to get from Serialator
-                if (GetDataAndWriteToPipelineTryFromSerialator<GetGsmEndpointsUsageDetailsResponse>(false))
+                if (GetDataAndWriteToPipelineTryFromSerialator<GetGsmEndpointsUsageDetailsResponse>(true))
                 {
                     return;
                 }
 
                 GetGsmEndpointsUsageDetailsResponse response = null;
+                // Each page is saved as its own part, starting at part 0 where the reader starts.
+                var partNumber = 0;
 
                 // Get the SkyStatusClient factory object for the SDK Client object
                 var skystatusClient = UnityAPIClient.GetSkyStatusReportingClient() ?? throw new Exception("SkyStatus client object could not be instantiated.");
@@ -63,9 +65,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.SkyStatus
 
                     // Call the API method
                     response = skystatusClient.GetGsmEndpointsUsageDetailsAsync(request, StopCmdletProcessing.Token).Result;
-                    // Every page is saved to the same single file name, so only the last page
-                    // would remain, yet the reader uses single-file mode.
-                    Serialator.Serialize(Serialator.BuildFileName(SerialatorFilename), response); // Save the Serialator file
+                    Serialator.Serialize(Serialator.BuildFileName(SerialatorFilename, partNumber++), response); // Save the Serialator file
 
                     // Return the response object to the client
                     WriteObject(response);

@@ -40,10 +40,12 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.SkyStatus
 				string continuationToken = null;
 				// A cached result short-circuits the whole call, so no request is sent when the
 				// serialator already holds data.
-				if (GetDataAndWriteToPipelineTryFromSerialator<SDK.Client.SkyStatusReporting.Models.GetSiteEndpointsUsageDetailsResponse>())
+				if (GetDataAndWriteToPipelineTryFromSerialator<SDK.Client.SkyStatusReporting.Models.GetSiteEndpointsUsageDetailsResponse>(true))
 					return;
 				
 				SDK.Client.SkyStatusReporting.Models.GetSiteEndpointsUsageDetailsResponse response = null;
+				// Each page is saved as its own part, starting at part 0 where the reader starts.
+				var partNumber = 0;
 			
 				ISkyStatusReportingClient SkyStatusReportingClient = UnityAPIClient.GetSkyStatusReportingClient();
 				
@@ -65,9 +67,7 @@ namespace Belnetia.UnityAPI.PowerShell.Commands.SkyStatus
 
 					response = SkyStatusReportingClient.GetSiteEndpointsUsageDetailsAsync(GetSkyStatusReportingSiteEndpointsUsageDetailsRequest, StopCmdletProcessing.Token).Result;
 
-					// Every page is written to the same file name with index -1, so each page
-					// replaces the one before on disk while all pages still reach the pipeline.
-					PowerShell.Serialization.Serialator.Serialize(PowerShell.Serialization.Serialator.BuildFileName(SerialatorFilename, -1, "json"), response);
+					PowerShell.Serialization.Serialator.Serialize(PowerShell.Serialization.Serialator.BuildFileName(SerialatorFilename, partNumber++, "json"), response);
 				
 					WriteObject(response);
 					// A null token ends the loop; ReportInfo must be present on every response or
