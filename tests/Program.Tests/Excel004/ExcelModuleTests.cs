@@ -205,7 +205,8 @@ Set-ExcelFileSheet -ExcelFile $file -SheetName 'Parameters' -RowNumberHeader 1 -
             Run("[cultureinfo]::CurrentCulture = 'de-DE'; Set-ExcelFileSheet -ExcelFile $file -SheetName 'S' -RowNumberHeader 1 -RowNumberUpdate 2 -Data $item",
                 out _, ("file", _file), ("item", item));
 
-            Assert.Equal(("n", "2.5"), (ReadSheet("S")["A2"].Type, ReadSheet("S")["A2"].Text));
+            var cell = ReadSheet("S")["A2"];
+            Assert.Equal(("n", "2.5"), (cell.Type, cell.Text));
         }
 
         [Fact]
